@@ -1,0 +1,13 @@
+using Android.Views;
+using LorraTec.Data.Components;
+
+namespace LorraTec.Fragments.Menu.UserMenu
+{
+    /// <summary>
+    /// Uses the base behaviour only.
+    /// </summary>
+    public class ProfileMainFragment : TouchProofFragment<CustomRelativeLayout>
+    {
+
+    }
+}

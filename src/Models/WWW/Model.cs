@@ -1,0 +1,9 @@
+namespace LorraTec.Models.WWW
+{
+    /// <summary>
+    /// Empty base class for web models.
+    /// </summary>
+    public abstract class Model
+    {
+    }
+}

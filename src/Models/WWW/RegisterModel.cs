@@ -1,0 +1,9 @@
+namespace LorraTec.Models.WWW
+{
+    /// <summary>
+    /// Empty registration model.
+    /// </summary>
+    public class RegisterModel : Model
+    {
+    }
+}

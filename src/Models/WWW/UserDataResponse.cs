@@ -1,0 +1,9 @@
+namespace LorraTec.Models.WWW
+{
+    /// <summary>
+    /// Empty user data response.
+    /// </summary>
+    public class UserDataResponse
+    {
+    }
+}
