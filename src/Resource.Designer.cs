@@ -1,4 +1,5 @@
 #pragma warning disable 1591
+[assembly: global::Android.Runtime.ResourceDesignerAttribute("LorraTec.Resource", IsApplication=true)]
 
 namespace LorraTec {
     
@@ -27,14 +28,44 @@ namespace LorraTec {
         
         public partial class Animation {
             
+            // aapt resource value: 0x7f040012
+            public const int alpha_hide = 2130968594;
+            
+            // aapt resource value: 0x7f040013
+            public const int alpha_hide_after_backstack = 2130968595;
+            
+            // aapt resource value: 0x7f040014
+            public const int alpha_show = 2130968596;
+            
+            // aapt resource value: 0x7f040015
+            public const int alpha_show_after_backstack = 2130968597;
+            
             // aapt resource value: 0x7f040000
             public const int appear = 2130968576;
             
             // aapt resource value: 0x7f040001
             public const int disappear = 2130968577;
             
+            // aapt resource value: 0x7f040016
+            public const int hide_item = 2130968598;
+            
+            // aapt resource value: 0x7f040017
+            public const int left_menu_back_in = 2130968599;
+            
+            // aapt resource value: 0x7f040018
+            public const int left_menu_back_out = 2130968600;
+            
+            // aapt resource value: 0x7f040019
+            public const int left_menu_in = 2130968601;
+            
+            // aapt resource value: 0x7f04001a
+            public const int left_menu_out = 2130968602;
+            
             // aapt resource value: 0x7f040002
             public const int overshoot_interpolator = 2130968578;
+            
+            // aapt resource value: 0x7f04001b
+            public const int placeholder = 2130968603;
             
             // aapt resource value: 0x7f040003
             public const int rotate_left_in = 2130968579;
@@ -48,11 +79,26 @@ namespace LorraTec {
             // aapt resource value: 0x7f040006
             public const int rotate_right_out = 2130968582;
             
+            // aapt resource value: 0x7f04001c
+            public const int show_item = 2130968604;
+            
+            // aapt resource value: 0x7f04001d
+            public const int slide_in_left = 2130968605;
+            
+            // aapt resource value: 0x7f04001e
+            public const int slide_in_right = 2130968606;
+            
             // aapt resource value: 0x7f040007
             public const int slide_left_in = 2130968583;
             
             // aapt resource value: 0x7f040008
             public const int slide_left_out = 2130968584;
+            
+            // aapt resource value: 0x7f04001f
+            public const int slide_out_left = 2130968607;
+            
+            // aapt resource value: 0x7f040020
+            public const int slide_out_right = 2130968608;
             
             // aapt resource value: 0x7f040009
             public const int slide_right_in = 2130968585;
@@ -397,6 +443,9 @@ namespace LorraTec {
         
         public partial class Drawable {
             
+            // aapt resource value: 0x7f02005d
+            public const int activity_intro_background = 2130837597;
+            
             // aapt resource value: 0x7f020000
             public const int barInterface_bg = 2130837504;
             
@@ -487,11 +536,35 @@ namespace LorraTec {
             // aapt resource value: 0x7f02001d
             public const int dialoguebg = 2130837533;
             
+            // aapt resource value: 0x7f02005e
+            public const int dot_active = 2130837598;
+            
+            // aapt resource value: 0x7f02005f
+            public const int dot_inactive = 2130837599;
+            
+            // aapt resource value: 0x7f020060
+            public const int fill = 2130837600;
+            
             // aapt resource value: 0x7f02001e
             public const int ic_os_notification_fallback_white_24dp = 2130837534;
             
             // aapt resource value: 0x7f02001f
             public const int icon = 2130837535;
+            
+            // aapt resource value: 0x7f020061
+            public const int img_clip_1 = 2130837601;
+            
+            // aapt resource value: 0x7f020062
+            public const int img_clip_2 = 2130837602;
+            
+            // aapt resource value: 0x7f020063
+            public const int img_clip_3 = 2130837603;
+            
+            // aapt resource value: 0x7f020064
+            public const int input_default_frame = 2130837604;
+            
+            // aapt resource value: 0x7f020065
+            public const int input_error_frame = 2130837605;
             
             // aapt resource value: 0x7f020020
             public const int inputfielddefault = 2130837536;
@@ -520,11 +593,17 @@ namespace LorraTec {
             // aapt resource value: 0x7f020028
             public const int intro_img2 = 2130837544;
             
+            // aapt resource value: 0x7f020066
+            public const int list3 = 2130837606;
+            
             // aapt resource value: 0x7f020029
             public const int logo = 2130837545;
             
             // aapt resource value: 0x7f02002a
             public const int logo_pn = 2130837546;
+            
+            // aapt resource value: 0x7f020067
+            public const int map2 = 2130837607;
             
             // aapt resource value: 0x7f02002b
             public const int menuBarDetails = 2130837547;
@@ -651,6 +730,9 @@ namespace LorraTec {
             
             // aapt resource value: 0x7f020054
             public const int menustrokesmallgreen = 2130837588;
+            
+            // aapt resource value: 0x7f020068
+            public const int pinMe = 2130837608;
             
             // aapt resource value: 0x7f020055
             public const int pointCurrent = 2130837589;
@@ -803,6 +885,9 @@ namespace LorraTec {
             // aapt resource value: 0x7f0b00a4
             public const int ButtonSubscription = 2131427492;
             
+            // aapt resource value: 0x7f0b010d
+            public const int ChoiceFrame = 2131427597;
+            
             // aapt resource value: 0x7f0b0032
             public const int Content = 2131427378;
             
@@ -830,8 +915,14 @@ namespace LorraTec {
             // aapt resource value: 0x7f0b006e
             public const int DataBarDayWed = 2131427438;
             
+            // aapt resource value: 0x7f0b010e
+            public const int DataBarHours = 2131427598;
+            
             // aapt resource value: 0x7f0b005f
             public const int DataBarInfo = 2131427423;
+            
+            // aapt resource value: 0x7f0b010f
+            public const int DataBarLikes = 2131427599;
             
             // aapt resource value: 0x7f0b0063
             public const int DataBarPhone = 2131427427;
@@ -865,6 +956,9 @@ namespace LorraTec {
             
             // aapt resource value: 0x7f0b00f3
             public const int DataSubLeftDays = 2131427571;
+            
+            // aapt resource value: 0x7f0b0110
+            public const int DataTimeToNewDrink = 2131427600;
             
             // aapt resource value: 0x7f0b0097
             public const int Devider = 2131427479;
@@ -1070,6 +1164,21 @@ namespace LorraTec {
             // aapt resource value: 0x7f0b0054
             public const int LikesBG = 2131427412;
             
+            // aapt resource value: 0x7f0b0111
+            public const int ListItemAddress = 2131427601;
+            
+            // aapt resource value: 0x7f0b0112
+            public const int ListItemDistance = 2131427602;
+            
+            // aapt resource value: 0x7f0b0113
+            public const int ListItemImage = 2131427603;
+            
+            // aapt resource value: 0x7f0b0114
+            public const int ListItemLikes = 2131427604;
+            
+            // aapt resource value: 0x7f0b0115
+            public const int ListItemNameTitle = 2131427605;
+            
             // aapt resource value: 0x7f0b004a
             public const int Logo = 2131427402;
             
@@ -1181,6 +1290,9 @@ namespace LorraTec {
             // aapt resource value: 0x7f0b00e2
             public const int barDate = 2131427554;
             
+            // aapt resource value: 0x7f0b0116
+            public const int barHeader = 2131427606;
+            
             // aapt resource value: 0x7f0b008f
             public const int barImage = 2131427471;
             
@@ -1192,6 +1304,9 @@ namespace LorraTec {
             
             // aapt resource value: 0x7f0b008e
             public const int barPlate = 2131427470;
+            
+            // aapt resource value: 0x7f0b0117
+            public const int btnFbConnect = 2131427607;
             
             // aapt resource value: 0x7f0b0020
             public const int btnGeolocOff = 2131427360;
@@ -1208,6 +1323,18 @@ namespace LorraTec {
             // aapt resource value: 0x7f0b007e
             public const int buttonPushYes = 2131427454;
             
+            // aapt resource value: 0x7f0b0118
+            public const int buy_6month_btn = 2131427608;
+            
+            // aapt resource value: 0x7f0b0119
+            public const int buy_button = 2131427609;
+            
+            // aapt resource value: 0x7f0b011a
+            public const int buy_month_btn = 2131427610;
+            
+            // aapt resource value: 0x7f0b011b
+            public const int buy_year_btn = 2131427611;
+            
             // aapt resource value: 0x7f0b003f
             public const int cBoxEULA = 2131427391;
             
@@ -1220,8 +1347,17 @@ namespace LorraTec {
             // aapt resource value: 0x7f0b00ba
             public const int contactSubj = 2131427514;
             
+            // aapt resource value: 0x7f0b011c
+            public const int copyButton = 2131427612;
+            
             // aapt resource value: 0x7f0b000b
             public const int dark = 2131427339;
+            
+            // aapt resource value: 0x7f0b011d
+            public const int days_left_text = 2131427613;
+            
+            // aapt resource value: 0x7f0b011e
+            public const int desc_text = 2131427614;
             
             // aapt resource value: 0x7f0b0014
             public const int dialogueText = 2131427348;
@@ -1229,14 +1365,29 @@ namespace LorraTec {
             // aapt resource value: 0x7f0b0053
             public const int dots = 2131427411;
             
+            // aapt resource value: 0x7f0b011f
+            public const int dotwrapper = 2131427615;
+            
             // aapt resource value: 0x7f0b0090
             public const int editorsChoiseBG = 2131427472;
             
             // aapt resource value: 0x7f0b0041
             public const int errorMessage = 2131427393;
             
+            // aapt resource value: 0x7f0b0120
+            public const int eulaButton = 2131427616;
+            
             // aapt resource value: 0x7f0b00bf
             public const int eulaText = 2131427519;
+            
+            // aapt resource value: 0x7f0b0121
+            public const int eula_button = 2131427617;
+            
+            // aapt resource value: 0x7f0b0122
+            public const int exit_menu_btn = 2131427618;
+            
+            // aapt resource value: 0x7f0b0123
+            public const int floor_list_container = 2131427619;
             
             // aapt resource value: 0x7f0b0023
             public const int font = 2131427363;
@@ -1250,8 +1401,23 @@ namespace LorraTec {
             // aapt resource value: 0x7f0b0077
             public const int getDrinkBarImage = 2131427447;
             
+            // aapt resource value: 0x7f0b0124
+            public const int getpass_email = 2131427620;
+            
+            // aapt resource value: 0x7f0b0125
+            public const int getpass_next_button = 2131427621;
+            
+            // aapt resource value: 0x7f0b0126
+            public const int getpass_text = 2131427622;
+            
             // aapt resource value: 0x7f0b0022
             public const int header = 2131427362;
+            
+            // aapt resource value: 0x7f0b0127
+            public const int header_text = 2131427623;
+            
+            // aapt resource value: 0x7f0b0128
+            public const int helpButton = 2131427624;
             
             // aapt resource value: 0x7f0b00c0
             public const int helpText = 2131427520;
@@ -1276,6 +1442,9 @@ namespace LorraTec {
             
             // aapt resource value: 0x7f0b00e4
             public const int imageView2 = 2131427556;
+            
+            // aapt resource value: 0x7f0b0129
+            public const int image_frame = 2131427625;
             
             // aapt resource value: 0x7f0b0021
             public const int img = 2131427361;
@@ -1331,11 +1500,26 @@ namespace LorraTec {
             // aapt resource value: 0x7f0b001a
             public const int intercept_suggestion_id = 2131427354;
             
+            // aapt resource value: 0x7f0b012a
+            public const int inviteButton = 2131427626;
+            
+            // aapt resource value: 0x7f0b012b
+            public const int inviteCodeButton = 2131427627;
+            
+            // aapt resource value: 0x7f0b012c
+            public const int invite_button = 2131427628;
+            
+            // aapt resource value: 0x7f0b012d
+            public const int launcherProgressBar = 2131427629;
+            
             // aapt resource value: 0x7f0b000c
             public const int light = 2131427340;
             
             // aapt resource value: 0x7f0b0092
             public const int likesBG = 2131427474;
+            
+            // aapt resource value: 0x7f0b012e
+            public const int list = 2131427630;
             
             // aapt resource value: 0x7f0b004c
             public const int listView = 2131427404;
@@ -1346,11 +1530,26 @@ namespace LorraTec {
             // aapt resource value: 0x7f0b0027
             public const int loginInput = 2131427367;
             
+            // aapt resource value: 0x7f0b012f
+            public const int login_email = 2131427631;
+            
+            // aapt resource value: 0x7f0b0130
+            public const int login_input_bg = 2131427632;
+            
+            // aapt resource value: 0x7f0b0131
+            public const int login_next_button = 2131427633;
+            
+            // aapt resource value: 0x7f0b0132
+            public const int login_password = 2131427634;
+            
             // aapt resource value: 0x7f0b0049
             public const int mainLayout = 2131427401;
             
             // aapt resource value: 0x7f0b004f
             public const int map = 2131427407;
+            
+            // aapt resource value: 0x7f0b0133
+            public const int mapbutton = 2131427635;
             
             // aapt resource value: 0x7f0b0096
             public const int menuBarAdress = 2131427478;
@@ -1388,6 +1587,9 @@ namespace LorraTec {
             // aapt resource value: 0x7f0b0067
             public const int miniMap = 2131427431;
             
+            // aapt resource value: 0x7f0b0134
+            public const int month_price = 2131427636;
+            
             // aapt resource value: 0x7f0b0001
             public const int none = 2131427329;
             
@@ -1409,6 +1611,9 @@ namespace LorraTec {
             // aapt resource value: 0x7f0b009e
             public const int os_bgimage_notif_title = 2131427486;
             
+            // aapt resource value: 0x7f0b0135
+            public const int parent = 2131427637;
+            
             // aapt resource value: 0x7f0b0099
             public const int placeMainContainer = 2131427481;
             
@@ -1418,8 +1623,14 @@ namespace LorraTec {
             // aapt resource value: 0x7f0b004b
             public const int progressBar = 2131427403;
             
+            // aapt resource value: 0x7f0b0136
+            public const int promocode_input = 2131427638;
+            
             // aapt resource value: 0x7f0b002a
             public const int pwdInput = 2131427370;
+            
+            // aapt resource value: 0x7f0b0137
+            public const int pwd_input_bg = 2131427639;
             
             // aapt resource value: 0x7f0b0038
             public const int regEmailInput = 2131427384;
@@ -1439,6 +1650,36 @@ namespace LorraTec {
             // aapt resource value: 0x7f0b0042
             public const int regWarningMessage = 2131427394;
             
+            // aapt resource value: 0x7f0b0138
+            public const int reg_button = 2131427640;
+            
+            // aapt resource value: 0x7f0b0139
+            public const int reg_email_input_bg = 2131427641;
+            
+            // aapt resource value: 0x7f0b013a
+            public const int reg_email_item = 2131427642;
+            
+            // aapt resource value: 0x7f0b013b
+            public const int reg_getpass_text = 2131427643;
+            
+            // aapt resource value: 0x7f0b013c
+            public const int reg_name_item = 2131427644;
+            
+            // aapt resource value: 0x7f0b013d
+            public const int reg_password_confirm_input_bg = 2131427645;
+            
+            // aapt resource value: 0x7f0b013e
+            public const int reg_password_confirm_item = 2131427646;
+            
+            // aapt resource value: 0x7f0b013f
+            public const int reg_password_input_bg = 2131427647;
+            
+            // aapt resource value: 0x7f0b0140
+            public const int reg_password_item = 2131427648;
+            
+            // aapt resource value: 0x7f0b0141
+            public const int reg_register_button = 2131427649;
+            
             // aapt resource value: 0x7f0b002f
             public const int registerButton = 2131427375;
             
@@ -1454,14 +1695,32 @@ namespace LorraTec {
             // aapt resource value: 0x7f0b005c
             public const int scrollView1 = 2131427420;
             
+            // aapt resource value: 0x7f0b0142
+            public const int sent_text = 2131427650;
+            
+            // aapt resource value: 0x7f0b0143
+            public const int settingsButton = 2131427651;
+            
+            // aapt resource value: 0x7f0b0144
+            public const int shareButton = 2131427652;
+            
+            // aapt resource value: 0x7f0b0145
+            public const int six_months_price = 2131427653;
+            
             // aapt resource value: 0x7f0b0008
             public const int standard = 2131427336;
+            
+            // aapt resource value: 0x7f0b0146
+            public const int subscriptionButton = 2131427654;
             
             // aapt resource value: 0x7f0b00a2
             public const int tempLogo = 2131427490;
             
             // aapt resource value: 0x7f0b0004
             public const int terrain = 2131427332;
+            
+            // aapt resource value: 0x7f0b0147
+            public const int test = 2131427655;
             
             // aapt resource value: 0x7f0b001e
             public const int textGeoloc = 2131427358;
@@ -1478,6 +1737,12 @@ namespace LorraTec {
             // aapt resource value: 0x7f0b0028
             public const int textViewLabelPassword = 2131427368;
             
+            // aapt resource value: 0x7f0b0148
+            public const int update_button_close = 2131427656;
+            
+            // aapt resource value: 0x7f0b0149
+            public const int userMenu = 2131427657;
+            
             // aapt resource value: 0x7f0b009a
             public const int userMenuContainer = 2131427482;
             
@@ -1487,11 +1752,17 @@ namespace LorraTec {
             // aapt resource value: 0x7f0b010c
             public const int viewPager = 2131427596;
             
+            // aapt resource value: 0x7f0b014a
+            public const int viewpager = 2131427658;
+            
             // aapt resource value: 0x7f0b0048
             public const int welcome = 2131427400;
             
             // aapt resource value: 0x7f0b0009
             public const int wide = 2131427337;
+            
+            // aapt resource value: 0x7f0b014b
+            public const int year_price = 2131427659;
             
             static Id() {
                 Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1555,6 +1826,9 @@ namespace LorraTec {
             // aapt resource value: 0x7f03000c
             public const int Launcher = 2130903052;
             
+            // aapt resource value: 0x7f03002a
+            public const int LauncherScreenFirst = 2130903082;
+            
             // aapt resource value: 0x7f03000d
             public const int ListView = 2130903053;
             
@@ -1594,11 +1868,17 @@ namespace LorraTec {
             // aapt resource value: 0x7f030019
             public const int Menu_PlaceMain = 2130903065;
             
+            // aapt resource value: 0x7f03002b
+            public const int MenuListItem = 2130903083;
+            
             // aapt resource value: 0x7f03001a
             public const int MenuMain = 2130903066;
             
             // aapt resource value: 0x7f03001b
             public const int onesignal_bgimage_notif_layout = 2130903067;
+            
+            // aapt resource value: 0x7f03002c
+            public const int Second = 2130903084;
             
             // aapt resource value: 0x7f03001c
             public const int SideMenu = 2130903068;
@@ -1639,6 +1919,12 @@ namespace LorraTec {
             // aapt resource value: 0x7f030028
             public const int SideMenu_Subscription = 2130903080;
             
+            // aapt resource value: 0x7f03002d
+            public const int Test = 2130903085;
+            
+            // aapt resource value: 0x7f03002e
+            public const int update_view = 2130903086;
+            
             // aapt resource value: 0x7f030029
             public const int ViewPager = 2130903081;
             
@@ -1676,6 +1962,9 @@ namespace LorraTec {
             
             // aapt resource value: 0x7f070076
             public const int ButtonContactUs = 2131165302;
+            
+            // aapt resource value: 0x7f07009a
+            public const int ButtonCopyCode = 2131165338;
             
             // aapt resource value: 0x7f070095
             public const int ButtonDialogueUpdateOK = 2131165333;
@@ -2126,6 +2415,24 @@ namespace LorraTec {
             
             // aapt resource value: 0x7f070011
             public const int library_name = 2131165201;
+            
+            // aapt resource value: 0x7f07009b
+            public const int reg_input_error = 2131165339;
+            
+            // aapt resource value: 0x7f07009c
+            public const int reg_no_internet = 2131165340;
+            
+            // aapt resource value: 0x7f07009d
+            public const int reg_small_pass = 2131165341;
+            
+            // aapt resource value: 0x7f07009e
+            public const int reg_too_small_pass = 2131165342;
+            
+            // aapt resource value: 0x7f07009f
+            public const int reg_user_exists = 2131165343;
+            
+            // aapt resource value: 0x7f0700a0
+            public const int reg_wrong_email = 2131165344;
             
             static String() {
                 Android.Runtime.ResourceIdManager.UpdateIdValues();

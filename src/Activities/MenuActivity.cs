@@ -7,7 +7,6 @@ using LorraTec.Fragments.Menu;
 using LorraTec.Fragments.Menu.UserMenu;
 using LorraTec.Fragments.Menu.UserMenu.Subscription;
 using LorraTec.Modules;
-using LorraTec.Views.Menu;
 using System.Collections.Generic;
 using Android.Content.PM;
 using Android.Preferences;
@@ -18,13 +17,10 @@ using Android.Views;
 using LorraTec.Data.Components;
 using System;
 using LorraTec.Modules.WebService.Data;
-using LorraTec.Modules.DataProccessor;
-using LorraTec.Modules.Payment;
 using Android.Content;
 using LorraTec.Fragments;
 using LorraTec.Fragments.Dialog;
 using LorraTec.Managers;
-using LorraTec.Activities.Base;
 
 namespace LorraTec.Activities
 {

@@ -3,6 +3,7 @@ using System.Text.RegularExpressions;
 using Android.Widget;
 using LorraTec.Extensions;
 using LorraTec.Modules;
+using LorraTec.Modules.WebService;
 using Connectivity.Plugin;
 using LorraTec.Modules.WebService.PostObjects;
 using LorraTec.Modules.WebService.ReceiveObjects;

@@ -92,7 +92,7 @@ namespace LorraTec.Modules.WebService
 
             var receiveType = WebServiceTypes.GetResponseType(requestType);
 
-            if (receiveType == WebServiceResponseType.NonObject)
+            if (receiveType == WebServiceResponseType.Bool)
             {
                 // Request types with no response object report only the connection flag, true or
                 // false, as the payload.

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using LorraTec.Adapters.Data;
-using LorraTec.Data.Dictionaries;
 using LorraTec.Extensions;
 using LorraTec.Modules;
 using LorraTec.Modules.WebService.PostObjects;

@@ -5,7 +5,6 @@ using Flurry.Analytics;
 using LorraTec.Data.Components;
 using LorraTec.Fragments.Dialog;
 using LorraTec.Modules;
-using LorraTec.Modules.WebService.Events;
 using YandexMetricaPCL;
 
 namespace LorraTec.Fragments.Menu.UserMenu
