@@ -1,8 +1,12 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using LorraTec.Modules;
+using BackendReplacement;
 using LorraTec.Modules.WebService;
+using LorraTec.Modules.WebService.Data;
 using StandIn;
 using Xunit;
 
@@ -18,7 +22,10 @@ namespace Tests
     {
         public static StringWriter Output { get; private set; }
 
-        public static string Start(Action device = null)
+        /// <summary>
+        /// The app's singletons unset, the device online with no position, the store unpaid.
+        /// </summary>
+        public static void Reset()
         {
             foreach (var type in new[] { typeof(AppController), typeof(WebServiceManager) })
             {
@@ -27,12 +34,65 @@ namespace Tests
             Device.Connected = true;
             Device.ClearPosition();
             Store.CompletesPurchases = false;
+            Looper.Main = new Looper();
+        }
+
+        public static string Start(Action device = null)
+        {
+            Reset();
             device?.Invoke();
             Output = new StringWriter();
             Device.Out = Output;
             var dataDir = Path.Combine(Path.GetTempPath(), "phone-" + Guid.NewGuid().ToString("N"));
             Device.Start(typeof(LorraTec.MainActivity).Assembly, dataDir);
             return Output.ToString();
+        }
+
+        /// <summary>
+        /// Runs app code on the main thread, then lets the work it set off finish.
+        /// </summary>
+        public static void OnMain(Action work)
+        {
+            Looper.Main.RunOnMain(work);
+            Looper.Main.Settle();
+        }
+    }
+
+    /// <summary>
+    /// One server replacement for the test run, on a free loopback port, with the app's server
+    /// setting pointing at it.
+    /// </summary>
+    internal static class Backend
+    {
+        private static string _url;
+
+        public static string Url
+        {
+            get
+            {
+                if (_url == null)
+                {
+                    _url = Start(new BackendSettings());
+                }
+                Environment.SetEnvironmentVariable(WebServiceTypes.SERVER_VARIABLE, _url);
+                return _url;
+            }
+        }
+
+        public static string Start(BackendSettings settings)
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var url = "http://127.0.0.1:" + port;
+            BackendServer.Start(url, settings);
+            return url;
+        }
+
+        public static string NewEmail()
+        {
+            return "user" + Guid.NewGuid().ToString("N").Substring(0, 8) + "@mail.ru";
         }
     }
 }

@@ -60,11 +60,12 @@ namespace LorraTec.Fragments.Bar
 
         /// <summary>
         /// Opens the wait page when minutes are left until the next drink, else the get-a-drink
-        /// page.
+        /// page with an empty glass.
         /// </summary>
         public void Show(int minutes)
         {
             _waitFragment.SetMinutes(minutes);
+            _getDrinkFragment.ResetFragment();
             OpenPage(minutes > 0 ? WAIT_PAGE : GET_DRINK_PAGE);
         }
 

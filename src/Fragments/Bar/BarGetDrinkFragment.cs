@@ -14,19 +14,27 @@ namespace LorraTec.Fragments.Bar
         public event Action OnVisitRequested;
 
         private CustomImageView _glass;
+        /// <summary> Set once the full glass has asked for the visit; cleared by ResetFragment. </summary>
+        private bool _isRequested;
 
         public override void PreCreateView()
         {
             _glass = RootView.FindViewById<CustomImageView>(Resource.Id.GetDrinkFillGreen);
-            _glass.FillAnimationFinished += () => OnVisitRequested.SafeInvoke();
+            _glass.FillAnimationFinished += OnGlassFilled;
             _glass.SetOnTouchListener(this);
         }
 
         /// <summary>
-        /// Touch down fills the glass, touch up lets it run back down unless it is full.
+        /// Touch down fills the glass, touch up lets it run back down unless it is full. A full
+        /// glass that has asked for the visit takes no more touches until it is reset.
         /// </summary>
         public bool OnTouch(View v, MotionEvent e)
         {
+            if (_isRequested)
+            {
+                return true;
+            }
+
             switch (e.Action)
             {
                 case MotionEventActions.Down:
@@ -41,11 +49,24 @@ namespace LorraTec.Fragments.Bar
             return true;
         }
 
+        private void OnGlassFilled()
+        {
+            if (_isRequested)
+            {
+                return;
+            }
+
+            _isRequested = true;
+            OnVisitRequested.SafeInvoke();
+        }
+
         /// <summary>
         /// Empties the glass.
         /// </summary>
         public override void ResetFragment()
         {
+            _isRequested = false;
+
             if (_glass != null)
             {
                 _glass.Reset();

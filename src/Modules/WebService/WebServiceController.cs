@@ -76,7 +76,7 @@ namespace LorraTec.Modules.WebService
         {
             WebServiceManager.Instance
                 .GetServerResponse<ReceivedPromoActivation>
-                (WebServiceRequestType.ActivateSubscription, OnActivationReceiveHandler, "", null);
+                (WebServiceRequestType.ActivateSubscription, OnActivationReceiveHandler, obj, null);
         }
 
 		public void SendVersionRequest()

@@ -78,7 +78,7 @@ namespace StandIn
 
         public const int FrameMs = 16;
 
-        public static Looper Main { get; internal set; } = new Looper();
+        public static Looper Main { get; set; } = new Looper();
 
         private readonly object _lock = new object();
         private readonly List<Item> _items = new List<Item>();

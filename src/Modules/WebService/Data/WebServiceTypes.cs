@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using LorraTec.Extensions;
 using LorraTec.Modules.WebService.ReceiveObjects;
 
@@ -95,7 +96,24 @@ namespace LorraTec.Modules.WebService.Data
         public static string GetConnectionUrl(WebServiceRequestType requestType)
         {
             var requestResponseCorrespondence = _requestResponseCorrespondences.Find(x => x.RequestType == requestType);
-            return requestResponseCorrespondence.Url;
+            return OnServer(requestResponseCorrespondence.Url);
+        }
+
+        /// <summary>
+        /// Переменная окружения (как её задают файлы AndroidEnvironment), которая направляет все
+        /// запросы на другой сервер, например "http://127.0.0.1:5080". Без неё адреса остаются как
+        /// записаны.
+        /// </summary>
+        public const string SERVER_VARIABLE = "BACKEND_URL";
+
+        /// <summary>
+        /// Replaces the scheme and host of the url with the server that SERVER_VARIABLE names; the
+        /// path, query and {0} placeholders stay.
+        /// </summary>
+        private static string OnServer(string url)
+        {
+            var server = Environment.GetEnvironmentVariable(SERVER_VARIABLE);
+            return string.IsNullOrEmpty(server) ? url : Regex.Replace(url, "^[a-z]+://[^/]+", server.TrimEnd('/'));
         }
 
         public static WebRequestMethod GetRequestMethod(WebServiceRequestType requestType)
