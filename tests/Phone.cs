@@ -1,12 +1,16 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Net.Http;
+using System.Text;
 using System.Net.Sockets;
 using System.Reflection;
 using LorraTec.Modules;
 using BackendReplacement;
 using LorraTec.Modules.WebService;
 using LorraTec.Modules.WebService.Data;
+using LorraTec.Modules.WebService.PostObjects;
+using Newtonsoft.Json;
 using StandIn;
 using Xunit;
 
@@ -37,15 +41,42 @@ namespace Tests
             Looper.Main = new Looper();
         }
 
-        public static string Start(Action device = null)
+        public static string NewDataDir()
+        {
+            return Path.Combine(Path.GetTempPath(), "phone-" + Guid.NewGuid().ToString("N"));
+        }
+
+        public static string Start(Action device = null, string dataDir = null)
         {
             Reset();
             device?.Invoke();
             Output = new StringWriter();
             Device.Out = Output;
-            var dataDir = Path.Combine(Path.GetTempPath(), "phone-" + Guid.NewGuid().ToString("N"));
-            Device.Start(typeof(LorraTec.MainActivity).Assembly, dataDir);
+            Device.Start(typeof(LorraTec.MainActivity).Assembly, dataDir ?? NewDataDir());
             return Output.ToString();
+        }
+
+        /// <summary>
+        /// A new user registered on the server, whose login the app saved at an earlier start.
+        /// </summary>
+        public static string SaveLogin(string dataDir, string email, string password = "secret1")
+        {
+            using (var client = new HttpClient())
+            {
+                var body = JsonConvert.SerializeObject(new RegisterPost(email, password, "Иван", "LorraTec", 20));
+                client.PostAsync(Backend.Url + "/api/v1/users", new StringContent(body, Encoding.UTF8, "application/json")).Result.EnsureSuccessStatusCode();
+            }
+            Directory.CreateDirectory(Path.Combine(dataDir, "shared_prefs"));
+            File.WriteAllText(Path.Combine(dataDir, "shared_prefs", "lorratec.json"), JsonConvert.SerializeObject(new { login = email, pass = password }));
+            return dataDir;
+        }
+
+        /// <summary>
+        /// Starts with a saved login, so the launcher signs in by itself and opens the menu.
+        /// </summary>
+        public static string StartSignedIn(Action device = null, string email = null)
+        {
+            return Start(device, SaveLogin(NewDataDir(), email ?? Backend.NewEmail()));
         }
 
         /// <summary>
