@@ -2,9 +2,11 @@ using System;
 using System.Collections.Generic;
 
 using Android.App;
+using Android.OS;
 using Android.Content.PM;
 using Android.Widget;
 using Android.Animation;
+using Android.Views.Animations;
 
 using LorraTec.Activities;
 using LorraTec.Modules;
@@ -40,6 +42,45 @@ namespace LorraTec
         private ExtendedFragment _currentFragment;
 
         public event Action BackgroundChanged;
+
+        /// <summary>
+        /// Adds every intro fragment hidden, with the empty launcher fragment current, joins the
+        /// fragments' events, and starts the logo animation whose end fades in the intro.
+        /// </summary>
+        protected override void OnCreate(Bundle bundle)
+        {
+            base.OnCreate(bundle);
+
+            SetContentView(Resource.Layout.Main);
+            _layout = FindViewById<RelativeLayout>(Resource.Id.mainLayout);
+
+            var transaction = FragmentManager.BeginTransaction();
+            foreach (var fragment in new ExtendedFragment[] { _launcherFragment, _viewPagerFragment, _loginFragment, _registerFragment, _getPassFragment, _eulaFragment, _welcomeFragment })
+            {
+                transaction.Add(Resource.Id.fragmentContainer, fragment);
+                if (fragment != _launcherFragment)
+                {
+                    transaction.Hide(fragment);
+                }
+            }
+            transaction.Commit();
+            _currentFragment = _launcherFragment;
+
+            _viewPagerFragment.ItemChanged += ChangeToIntroInfo;
+            _viewPagerFragment.OnFinish += ShowLogin;
+            _loginFragment.OnLoginSuccessfull += StartEnter;
+            _loginFragment.OnRegisterButtonClicked += ShowRegister;
+            _loginFragment.OnGetPassClicked += ShowGetPassword;
+            _loginFragment.OnEulaRequest += ShowEulaFromLogin;
+            _registerFragment.OnEulaRequest += ShowEulaFromRegister;
+            _registerFragment.OnRegisterSuccessfull += ChangeToLogin;
+            _getPassFragment.OnSendPassClicked += ChangeToLogin;
+            BackgroundChanged += BackgroundChangedHandler;
+
+            var logoAnimation = AnimationUtils.LoadAnimation(this, Resource.Animation.appear);
+            logoAnimation.AnimationEnd += EventOnAnimationEnd;
+            FindViewById<ImageView>(Resource.Id.Logo).StartAnimation(logoAnimation);
+        }
 
         /// <summary>
         /// Logs in, then swaps to the welcome screen; app data is built only after its animation

@@ -59,15 +59,16 @@ namespace Tests
         /// <summary>
         /// A new user registered on the server, whose login the app saved at an earlier start.
         /// </summary>
-        public static string SaveLogin(string dataDir, string email, string password = "secret1")
+        public static string SaveLogin(string dataDir, string email, string savedPassword = "secret1")
         {
             using (var client = new HttpClient())
             {
-                var body = JsonConvert.SerializeObject(new RegisterPost(email, password, "Иван", "LorraTec", 20));
-                client.PostAsync(Backend.Url + "/api/v1/users", new StringContent(body, Encoding.UTF8, "application/json")).Result.EnsureSuccessStatusCode();
+                var body = JsonConvert.SerializeObject(new RegisterPost(email, "secret1", "Иван", "LorraTec", 20));
+                var server = Environment.GetEnvironmentVariable(WebServiceTypes.SERVER_VARIABLE) ?? Backend.Url;
+                client.PostAsync(server + "/api/v1/users", new StringContent(body, Encoding.UTF8, "application/json")).Result.EnsureSuccessStatusCode();
             }
             Directory.CreateDirectory(Path.Combine(dataDir, "shared_prefs"));
-            File.WriteAllText(Path.Combine(dataDir, "shared_prefs", "lorratec.json"), JsonConvert.SerializeObject(new { login = email, pass = password }));
+            File.WriteAllText(Path.Combine(dataDir, "shared_prefs", "lorratec.json"), JsonConvert.SerializeObject(new { login = email, pass = savedPassword }));
             return dataDir;
         }
 
@@ -82,6 +83,18 @@ namespace Tests
         /// <summary>
         /// Runs app code on the main thread, then lets the work it set off finish.
         /// </summary>
+        /// <summary>
+        /// Types the lines on the device and returns the screen after them.
+        /// </summary>
+        public static string Run(params string[] lines)
+        {
+            foreach (var line in lines)
+            {
+                Device.Run(line);
+            }
+            return Device.Screen();
+        }
+
         public static void OnMain(Action work)
         {
             Looper.Main.RunOnMain(work);

@@ -99,7 +99,7 @@ namespace StandIn
     internal sealed class FragmentManagerCore
     {
         private readonly List<IFragment> _added = new List<IFragment>();
-        private readonly List<TransactionCore> _pending = new List<TransactionCore>();
+        private readonly List<Action> _pending = new List<Action>();
         private readonly List<TransactionCore> _backStack = new List<TransactionCore>();
         private int _commits;
 
@@ -113,20 +113,13 @@ namespace StandIn
 
         public int BackStackEntryCount => _backStack.Count;
 
+        /// <summary>
+        /// Transactions and pops run on the looper in the order they were asked for.
+        /// </summary>
         public int Enqueue(TransactionCore transaction)
         {
-            _pending.Add(transaction);
-            Looper.Main.Post(() => ExecutePending());
-            return _commits++;
-        }
-
-        public bool ExecutePending()
-        {
-            var any = _pending.Count > 0;
-            while (_pending.Count > 0)
+            Later(() =>
             {
-                var transaction = _pending[0];
-                _pending.RemoveAt(0);
                 foreach (var op in transaction.Ops)
                 {
                     Apply(op.Kind, op);
@@ -135,15 +128,35 @@ namespace StandIn
                 {
                     _backStack.Add(transaction);
                 }
+            });
+            return _commits++;
+        }
+
+        private void Later(Action action)
+        {
+            _pending.Add(action);
+            Looper.Main.Post(() => ExecutePending());
+        }
+
+        public bool ExecutePending()
+        {
+            var any = _pending.Count > 0;
+            while (_pending.Count > 0)
+            {
+                var action = _pending[0];
+                _pending.RemoveAt(0);
+                action();
             }
             return any;
         }
 
+        /// <summary>
+        /// Undoes the last back-stacked transaction, or those down to and including the given one.
+        /// </summary>
         public void PopBackStack(TransactionCore inclusive = null)
         {
-            Looper.Main.Post(() =>
+            Later(() =>
             {
-                ExecutePending();
                 if (inclusive != null && !_backStack.Contains(inclusive))
                 {
                     return;
