@@ -166,97 +166,13 @@ namespace Android.App
         }
     }
 
-    public class Fragment : Java.Lang.Object, StandIn.IFragment
+    public class Fragment : StandIn.FragmentBase
     {
-        private readonly StandIn.FragmentRecord _record = new StandIn.FragmentRecord();
-
-        StandIn.FragmentRecord StandIn.IFragment.Record => _record;
-
-        bool StandIn.IFragment.IsDialog => this is DialogFragment;
-
-        void StandIn.IFragment.CallOnCreate()
-        {
-            OnCreate(null);
-        }
-
-        View StandIn.IFragment.CallOnCreateView(LayoutInflater inflater, ViewGroup container)
-        {
-            return OnCreateView(inflater, container, null);
-        }
-
-        void StandIn.IFragment.CallOnStart()
-        {
-            OnStart();
-            OnResume();
-        }
-
-        void StandIn.IFragment.CallOnHiddenChanged(bool hidden)
-        {
-            OnHiddenChanged(hidden);
-        }
-
-        void StandIn.IFragment.CallOnStop()
-        {
-            OnStop();
-        }
-
-        public Activity Activity => _record.Activity;
+        public Activity Activity => Record.Activity;
 
         public Bundle Arguments { get; set; }
 
-        public FragmentManager FragmentManager => (FragmentManager)_record.Manager?.Wrapper;
-
-        public View View => _record.View;
-
-        public bool IsAdded => _record.Added;
-
-        public bool IsHidden => _record.Hidden;
-
-        public string Tag => _record.Tag;
-
-        public int Id => _record.Id;
-
-        public Content.Res.Resources Resources => (Activity ?? throw new InvalidOperationException("Fragment " + this + " not attached to Activity")).Resources;
-
-        public string GetText(int resId)
-        {
-            return Resources.GetString(resId);
-        }
-
-        public string GetString(int resId)
-        {
-            return Resources.GetString(resId);
-        }
-
-        public void StartActivity(Intent intent)
-        {
-            Activity.StartActivity(intent);
-        }
-
-        public virtual void OnCreate(Bundle savedInstanceState)
-        {
-        }
-
-        public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
-        {
-            return null;
-        }
-
-        public virtual void OnStart()
-        {
-        }
-
-        public virtual void OnResume()
-        {
-        }
-
-        public virtual void OnStop()
-        {
-        }
-
-        public virtual void OnHiddenChanged(bool hidden)
-        {
-        }
+        public FragmentManager FragmentManager => (FragmentManager)Record.Manager?.Wrapper;
     }
 
     public class FragmentManager : Java.Lang.Object
@@ -302,19 +218,11 @@ namespace Android.App
         }
     }
 
-    public class FragmentTransaction : Java.Lang.Object
+    public class FragmentTransaction : StandIn.TransactionBase<FragmentTransaction, Fragment>
     {
-        internal readonly StandIn.TransactionCore Core;
-
         internal FragmentTransaction(StandIn.TransactionCore core)
         {
             Core = core;
-        }
-
-        public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag)
-        {
-            Core.Add(StandIn.TransactionCore.Kind.Add, fragment, containerViewId, tag);
-            return this;
         }
 
         public FragmentTransaction Add(int containerViewId, Fragment fragment)
@@ -325,41 +233,6 @@ namespace Android.App
         public FragmentTransaction Add(Fragment fragment, string tag)
         {
             return Add(0, fragment, tag);
-        }
-
-        public FragmentTransaction Remove(Fragment fragment)
-        {
-            Core.Add(StandIn.TransactionCore.Kind.Remove, fragment);
-            return this;
-        }
-
-        public FragmentTransaction Hide(Fragment fragment)
-        {
-            Core.Add(StandIn.TransactionCore.Kind.Hide, fragment);
-            return this;
-        }
-
-        public FragmentTransaction Show(Fragment fragment)
-        {
-            Core.Add(StandIn.TransactionCore.Kind.Show, fragment);
-            return this;
-        }
-
-        public FragmentTransaction SetCustomAnimations(int enter, int exit, int popEnter, int popExit)
-        {
-            Core.CheckAnimations(enter, exit, popEnter, popExit);
-            return this;
-        }
-
-        public FragmentTransaction AddToBackStack(string name)
-        {
-            Core.BackStacked = true;
-            return this;
-        }
-
-        public int Commit()
-        {
-            return Core.Commit();
         }
     }
 
@@ -379,7 +252,7 @@ namespace Android.App
 
         public virtual void Dismiss()
         {
-            var manager = ((StandIn.IFragment)this).Record.Manager;
+            var manager = Record.Manager;
             if (manager == null)
             {
                 return;

@@ -24,93 +24,11 @@ namespace Android.Support.V4.App
         }
     }
 
-    public class Fragment : Java.Lang.Object, StandIn.IFragment
+    public class Fragment : StandIn.FragmentBase
     {
-        private readonly StandIn.FragmentRecord _record = new StandIn.FragmentRecord();
+        public FragmentActivity Activity => Record.Activity as FragmentActivity;
 
-        StandIn.FragmentRecord StandIn.IFragment.Record => _record;
-
-        bool StandIn.IFragment.IsDialog => false;
-
-        void StandIn.IFragment.CallOnCreate()
-        {
-            OnCreate(null);
-        }
-
-        Android.Views.View StandIn.IFragment.CallOnCreateView(LayoutInflater inflater, ViewGroup container)
-        {
-            return OnCreateView(inflater, container, null);
-        }
-
-        void StandIn.IFragment.CallOnStart()
-        {
-            OnStart();
-            OnResume();
-        }
-
-        void StandIn.IFragment.CallOnHiddenChanged(bool hidden)
-        {
-            OnHiddenChanged(hidden);
-        }
-
-        void StandIn.IFragment.CallOnStop()
-        {
-            OnStop();
-        }
-
-        public FragmentActivity Activity => _record.Activity as FragmentActivity;
-
-        public FragmentManager FragmentManager => (FragmentManager)_record.Manager?.Wrapper;
-
-        public Android.Views.View View => _record.View;
-
-        public bool IsAdded => _record.Added;
-
-        public bool IsHidden => _record.Hidden;
-
-        public string Tag => _record.Tag;
-
-        public Android.Content.Res.Resources Resources => (_record.Activity ?? throw new InvalidOperationException("Fragment " + this + " not attached to Activity")).Resources;
-
-        public string GetText(int resId)
-        {
-            return Resources.GetString(resId);
-        }
-
-        public string GetString(int resId)
-        {
-            return Resources.GetString(resId);
-        }
-
-        public void StartActivity(Intent intent)
-        {
-            _record.Activity.StartActivity(intent);
-        }
-
-        public virtual void OnCreate(Bundle savedInstanceState)
-        {
-        }
-
-        public virtual Android.Views.View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
-        {
-            return null;
-        }
-
-        public virtual void OnStart()
-        {
-        }
-
-        public virtual void OnResume()
-        {
-        }
-
-        public virtual void OnStop()
-        {
-        }
-
-        public virtual void OnHiddenChanged(bool hidden)
-        {
-        }
+        public FragmentManager FragmentManager => (FragmentManager)Record.Manager?.Wrapper;
     }
 
     public class FragmentManager : Java.Lang.Object
@@ -146,60 +64,17 @@ namespace Android.Support.V4.App
         }
     }
 
-    public class FragmentTransaction : Java.Lang.Object
+    public class FragmentTransaction : StandIn.TransactionBase<FragmentTransaction, Fragment>
     {
-        internal readonly StandIn.TransactionCore Core;
-
         internal FragmentTransaction(StandIn.TransactionCore core)
         {
             Core = core;
-        }
-
-        public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag)
-        {
-            Core.Add(StandIn.TransactionCore.Kind.Add, fragment, containerViewId, tag);
-            return this;
         }
 
         internal FragmentTransaction Add(ViewGroup container, Fragment fragment, string tag)
         {
             Core.Add(StandIn.TransactionCore.Kind.Add, fragment, container.Id, tag, container);
             return this;
-        }
-
-        public FragmentTransaction Remove(Fragment fragment)
-        {
-            Core.Add(StandIn.TransactionCore.Kind.Remove, fragment);
-            return this;
-        }
-
-        public FragmentTransaction Hide(Fragment fragment)
-        {
-            Core.Add(StandIn.TransactionCore.Kind.Hide, fragment);
-            return this;
-        }
-
-        public FragmentTransaction Show(Fragment fragment)
-        {
-            Core.Add(StandIn.TransactionCore.Kind.Show, fragment);
-            return this;
-        }
-
-        public FragmentTransaction SetCustomAnimations(int enter, int exit, int popEnter, int popExit)
-        {
-            Core.CheckAnimations(enter, exit, popEnter, popExit);
-            return this;
-        }
-
-        public FragmentTransaction AddToBackStack(string name)
-        {
-            Core.BackStacked = true;
-            return this;
-        }
-
-        public int Commit()
-        {
-            return Core.Commit();
         }
     }
 

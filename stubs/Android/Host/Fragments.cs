@@ -22,6 +22,153 @@ namespace StandIn
         void CallOnStop();
     }
 
+    /// <summary>
+    /// What the platform's and the support library's fragments share.
+    /// </summary>
+    public abstract class FragmentBase : Java.Lang.Object, IFragment
+    {
+        internal readonly FragmentRecord Record = new FragmentRecord();
+
+        FragmentRecord IFragment.Record => Record;
+
+        bool IFragment.IsDialog => this is DialogFragment;
+
+        void IFragment.CallOnCreate()
+        {
+            OnCreate(null);
+        }
+
+        View IFragment.CallOnCreateView(LayoutInflater inflater, ViewGroup container)
+        {
+            return OnCreateView(inflater, container, null);
+        }
+
+        void IFragment.CallOnStart()
+        {
+            OnStart();
+            OnResume();
+        }
+
+        void IFragment.CallOnHiddenChanged(bool hidden)
+        {
+            OnHiddenChanged(hidden);
+        }
+
+        void IFragment.CallOnStop()
+        {
+            OnStop();
+        }
+
+        public View View => Record.View;
+
+        public bool IsAdded => Record.Added;
+
+        public bool IsHidden => Record.Hidden;
+
+        public string Tag => Record.Tag;
+
+        public int Id => Record.Id;
+
+        public Android.Content.Res.Resources Resources => (Record.Activity ?? throw new InvalidOperationException("Fragment " + this + " not attached to Activity")).Resources;
+
+        public string GetText(int resId)
+        {
+            return Resources.GetString(resId);
+        }
+
+        public string GetString(int resId)
+        {
+            return Resources.GetString(resId);
+        }
+
+        public void StartActivity(Android.Content.Intent intent)
+        {
+            Record.Activity.StartActivity(intent);
+        }
+
+        public virtual void OnCreate(Android.OS.Bundle savedInstanceState)
+        {
+        }
+
+        public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Android.OS.Bundle savedInstanceState)
+        {
+            return null;
+        }
+
+        public virtual void OnStart()
+        {
+        }
+
+        public virtual void OnResume()
+        {
+        }
+
+        public virtual void OnStop()
+        {
+        }
+
+        public virtual void OnHiddenChanged(bool hidden)
+        {
+        }
+    }
+
+    /// <summary>
+    /// What the platform's and the support library's transactions share.
+    /// </summary>
+    public abstract class TransactionBase<TSelf, TFragment> : Java.Lang.Object
+        where TSelf : TransactionBase<TSelf, TFragment>
+        where TFragment : FragmentBase
+    {
+        internal TransactionCore Core;
+
+        public TSelf Add(int containerViewId, TFragment fragment, string tag)
+        {
+            Core.Add(TransactionCore.Kind.Add, fragment, containerViewId, tag);
+            return (TSelf)this;
+        }
+
+        public TSelf Remove(TFragment fragment)
+        {
+            Core.Add(TransactionCore.Kind.Remove, fragment);
+            return (TSelf)this;
+        }
+
+        public TSelf Hide(TFragment fragment)
+        {
+            Core.Add(TransactionCore.Kind.Hide, fragment);
+            return (TSelf)this;
+        }
+
+        public TSelf Show(TFragment fragment)
+        {
+            Core.Add(TransactionCore.Kind.Show, fragment);
+            return (TSelf)this;
+        }
+
+        /// <summary>
+        /// The animations must exist, as on a device.
+        /// </summary>
+        public TSelf SetCustomAnimations(int enter, int exit, int popEnter, int popExit)
+        {
+            foreach (var id in new[] { enter, exit, popEnter, popExit }.Where(x => x != 0))
+            {
+                ResourceTable.FileOf(id, "Animation");
+            }
+            return (TSelf)this;
+        }
+
+        public TSelf AddToBackStack(string name)
+        {
+            Core.BackStacked = true;
+            return (TSelf)this;
+        }
+
+        public int Commit()
+        {
+            return Core.Commit();
+        }
+    }
+
     internal sealed class FragmentRecord
     {
         public Activity Activity;
@@ -69,17 +216,6 @@ namespace StandIn
         {
             var target = fragment as IFragment ?? throw new ArgumentNullException(nameof(fragment));
             Ops.Add(new Op { Kind = kind, Fragment = target, ContainerId = containerId, Tag = tag, Container = container });
-        }
-
-        /// <summary>
-        /// The animations must exist, as on a device.
-        /// </summary>
-        public void CheckAnimations(params int[] ids)
-        {
-            foreach (var id in ids.Where(x => x != 0))
-            {
-                ResourceTable.FileOf(id, "Animation");
-            }
         }
 
         public int Commit()
