@@ -175,26 +175,15 @@ namespace Android.App
         public FragmentManager FragmentManager => (FragmentManager)Record.Manager?.Wrapper;
     }
 
-    public class FragmentManager : Java.Lang.Object
+    public class FragmentManager : StandIn.ManagerBase<FragmentTransaction, Fragment>
     {
-        internal readonly StandIn.FragmentManagerCore Core;
-
-        internal FragmentManager(StandIn.FragmentManagerCore core)
+        internal FragmentManager(StandIn.FragmentManagerCore core) : base(core)
         {
-            Core = core;
-            core.Wrapper = this;
         }
 
-        public int BackStackEntryCount => Core.BackStackEntryCount;
-
-        public FragmentTransaction BeginTransaction()
+        internal override FragmentTransaction NewTransaction(StandIn.TransactionCore core)
         {
-            return new FragmentTransaction(new StandIn.TransactionCore(Core));
-        }
-
-        public Fragment FindFragmentByTag(string tag)
-        {
-            return (Fragment)Core.FindByTag(tag);
+            return new FragmentTransaction(core);
         }
 
         public Fragment FindFragmentById(int id)
@@ -205,16 +194,6 @@ namespace Android.App
         public T FindFragmentById<T>(int id) where T : Fragment
         {
             return (T)Core.FindById(id);
-        }
-
-        public void PopBackStack()
-        {
-            Core.PopBackStack();
-        }
-
-        public bool ExecutePendingTransactions()
-        {
-            return Core.ExecutePending();
         }
     }
 

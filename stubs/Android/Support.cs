@@ -31,36 +31,15 @@ namespace Android.Support.V4.App
         public FragmentManager FragmentManager => (FragmentManager)Record.Manager?.Wrapper;
     }
 
-    public class FragmentManager : Java.Lang.Object
+    public class FragmentManager : StandIn.ManagerBase<FragmentTransaction, Fragment>
     {
-        internal readonly StandIn.FragmentManagerCore Core;
-
-        internal FragmentManager(StandIn.FragmentManagerCore core)
+        internal FragmentManager(StandIn.FragmentManagerCore core) : base(core)
         {
-            Core = core;
-            core.Wrapper = this;
         }
 
-        public int BackStackEntryCount => Core.BackStackEntryCount;
-
-        public FragmentTransaction BeginTransaction()
+        internal override FragmentTransaction NewTransaction(StandIn.TransactionCore core)
         {
-            return new FragmentTransaction(new StandIn.TransactionCore(Core));
-        }
-
-        public Fragment FindFragmentByTag(string tag)
-        {
-            return (Fragment)Core.FindByTag(tag);
-        }
-
-        public void PopBackStack()
-        {
-            Core.PopBackStack();
-        }
-
-        public bool ExecutePendingTransactions()
-        {
-            return Core.ExecutePending();
+            return new FragmentTransaction(core);
         }
     }
 

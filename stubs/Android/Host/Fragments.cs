@@ -169,6 +169,46 @@ namespace StandIn
         }
     }
 
+    /// <summary>
+    /// What the platform's and the support library's fragment managers share.
+    /// </summary>
+    public abstract class ManagerBase<TTransaction, TFragment> : Java.Lang.Object
+        where TTransaction : TransactionBase<TTransaction, TFragment>
+        where TFragment : FragmentBase
+    {
+        internal readonly FragmentManagerCore Core;
+
+        internal ManagerBase(FragmentManagerCore core)
+        {
+            Core = core;
+            core.Wrapper = this;
+        }
+
+        internal abstract TTransaction NewTransaction(TransactionCore core);
+
+        public int BackStackEntryCount => Core.BackStackEntryCount;
+
+        public TTransaction BeginTransaction()
+        {
+            return NewTransaction(new TransactionCore(Core));
+        }
+
+        public TFragment FindFragmentByTag(string tag)
+        {
+            return (TFragment)Core.FindByTag(tag);
+        }
+
+        public void PopBackStack()
+        {
+            Core.PopBackStack();
+        }
+
+        public bool ExecutePendingTransactions()
+        {
+            return Core.ExecutePending();
+        }
+    }
+
     internal sealed class FragmentRecord
     {
         public Activity Activity;
