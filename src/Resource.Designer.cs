@@ -1838,6 +1838,9 @@ namespace LorraTec {
             // aapt resource value: 0x7f03000f
             public const int Map = 2130903055;
             
+            // aapt resource value: 0x7f03002f
+            public const int Menu = 2130903087;
+            
             // aapt resource value: 0x7f030010
             public const int Menu_BarActivity = 2130903056;
             

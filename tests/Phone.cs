@@ -81,9 +81,6 @@ namespace Tests
         }
 
         /// <summary>
-        /// Runs app code on the main thread, then lets the work it set off finish.
-        /// </summary>
-        /// <summary>
         /// Types the lines on the device and returns the screen after them.
         /// </summary>
         public static string Run(params string[] lines)
@@ -95,6 +92,9 @@ namespace Tests
             return Device.Screen();
         }
 
+        /// <summary>
+        /// Runs app code on the main thread, then lets the work it set off finish.
+        /// </summary>
         public static void OnMain(Action work)
         {
             Looper.Main.RunOnMain(work);

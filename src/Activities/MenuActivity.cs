@@ -32,8 +32,7 @@ namespace LorraTec.Activities
 		private Stack<ExtendedFragment> _backstackedFragments = new Stack<ExtendedFragment>();
 
 		/// <summary>
-		/// Null until a first fragment is shown; ShowFragment hides this one, so the first hiding
-		/// show works on null.
+		/// The menu from OnCreate on; ShowFragment hides this one.
 		/// </summary>
 		private ExtendedFragment _currentFragment;
 
@@ -76,6 +75,55 @@ namespace LorraTec.Activities
 			PopInAnimId = 2130968585,
 			PopOutAnimId = Resource.Animation.hide_item
 		};
+
+		/// <summary>
+		/// Adds every fragment hidden, with the menu current and its bars set, joins the fragments'
+		/// events, then starts the web services.
+		/// </summary>
+		protected override void OnCreate(Bundle bundle)
+		{
+			base.OnCreate(bundle);
+
+			SetContentView(Resource.Layout.Menu);
+
+			_sideMenuItems.Add(SideMenuItem.Eula, _eulaFragment);
+			_sideMenuItems.Add(SideMenuItem.Help, _helpFragment);
+			_sideMenuItems.Add(SideMenuItem.Invite, _inviteFriendFragment);
+			_sideMenuItems.Add(SideMenuItem.Settings, _settingsFragment);
+			_sideMenuItems.Add(SideMenuItem.SubBuy, _subBuyFragment);
+			_sideMenuItems.Add(SideMenuItem.SubLeft, _subLeftFragment);
+			_sideMenuItems.Add(SideMenuItem.SubDisabled, _subDisabledFragment);
+
+			// Added in drawing order: a page shown over another is added after it.
+			var transaction = FragmentManager.BeginTransaction();
+			foreach (var fragment in new ExtendedFragment[] { _menuMainFragment, _placeFragment, _userMenuFragment, _helpFragment, _eulaFragment, _settingsFragment, _inviteFriendFragment, _subBuyFragment, _subLeftFragment, _subDisabledFragment })
+			{
+				transaction.Add(Resource.Id.fragmentContainer, fragment);
+				if (fragment != _menuMainFragment)
+				{
+					transaction.Hide(fragment);
+				}
+			}
+			transaction.Commit();
+			_currentFragment = _menuMainFragment;
+			_menuMainFragment.SetItems();
+
+			_menuMainFragment.OnUserMenu += ShowUserMenu;
+			_menuMainFragment.OnInviteFriend += ShowInviteOverMenu;
+			_menuMainFragment.OnItemSelected += ShowPlace;
+			_userMenuFragment.OnButtonClick += ShowSideMenuItem;
+			_userMenuFragment.OnExit += OnBackPressed;
+			_settingsFragment.OnLogout += Logout;
+			_subDisabledFragment.OnBuy += ShowSubscriptionBuy;
+			_subDisabledFragment.OnInvite += ShowInviteFromSubscription;
+			_subLeftFragment.OnInvite += ShowInvite;
+			_placeFragment.RequestSubscription += ShowSubscription;
+			_placeFragment.OnBackstackedFragment += PushBackstackedFragment;
+			_placeFragment.OnClose += ReloadActivity;
+			_subBuyFragment.SubscriptionPaid += RestartActivity;
+
+			WebServices();
+		}
 
 		//-----------------
 		#region Events

@@ -39,6 +39,11 @@ namespace LorraTec.Modules {
 
         private ExtendedActivity _buildDataContext;
 
+        /// <summary>
+        /// The last subscription info; it may come before the user, who is given it then.
+        /// </summary>
+        private ReceivedSubscriptionInfo _subscriptionInfo;
+
 
 
 
@@ -51,8 +56,8 @@ namespace LorraTec.Modules {
             InAppBilling.ProductPurchased += OnProductPurchasedHandler;
 
             WebServiceController.OnLikeReceived += UpdatePlaceHandler;
-            WebServiceController.OnUserReceived += u => DataManager.CurrentUser = new ActiveUser(u);
-            WebServiceController.SubscriptionInfoReceived += s => DataManager.CurrentUser.SetSubscriptionData(s);
+            WebServiceController.OnUserReceived += u => { DataManager.CurrentUser = new ActiveUser(u); DataManager.CurrentUser.SetSubscriptionData(_subscriptionInfo); };
+            WebServiceController.SubscriptionInfoReceived += s => { _subscriptionInfo = s; DataManager.CurrentUser?.SetSubscriptionData(s); };
         }
 
         private void UpdatePlaceHandler(ReceivedPlace obj) {

@@ -42,6 +42,20 @@ namespace LorraTec.Fragments.Menu
         public override void OnStart()
         {
             _nameHeader = RootView.FindViewById<CustomTextView>(Resource.Id.barHeader);
+            // The children are added once, the details current and the activity view hidden.
+            if (_currentFragment == null)
+            {
+                var trans = FragmentManager.BeginTransaction();
+                AddFragmentTransaction(trans, _barMainFragment, Resource.Id.placeMainContainer, BAR_MAIN_TAG);
+                AddFragmentTransaction(trans, _activityFragment, Resource.Id.placeMainContainer, ACTIVITY_TAG);
+                trans.Hide(_activityFragment);
+                trans.Commit();
+                _currentFragment = _barMainFragment;
+
+                _barMainFragment.OnDrinkRequested += DrinkRequested;
+                _activityFragment.OnVisitRequested += VisitRequested;
+                _activityFragment.OnBarRated += BarRated;
+            }
             base.OnStart();
         }
 
