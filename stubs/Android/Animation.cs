@@ -35,8 +35,6 @@ namespace Android.Animation
     /// </summary>
     public class ValueAnimator : Animator
     {
-        public const int Infinite = -1;
-
         public class AnimatorUpdateEventArgs : EventArgs
         {
             public AnimatorUpdateEventArgs(ValueAnimator animation)
@@ -58,7 +56,7 @@ namespace Android.Animation
 
         public int RepeatCount { get; set; }
         public ValueAnimatorRepeatMode RepeatMode { get; set; } = ValueAnimatorRepeatMode.Restart;
-        public bool IsRunning { get; private set; }
+        internal bool IsRunning;
         public float AnimatedFraction { get; private set; }
 
         public event EventHandler<AnimatorUpdateEventArgs> Update;
@@ -72,8 +70,6 @@ namespace Android.Animation
         {
             return new ValueAnimator { _floats = values };
         }
-
-        public long Duration => _duration;
 
         /// <summary>
         /// The value at the current fraction: an int for OfInt, a float for OfFloat.
@@ -131,15 +127,6 @@ namespace Android.Animation
             _startTime = Now - (long)((1 - progress) * _duration);
         }
 
-        public void Cancel()
-        {
-            if (IsRunning)
-            {
-                Stop();
-                RaiseAnimationEnd();
-            }
-        }
-
         private void Begin(bool backwards)
         {
             Stop();
@@ -165,7 +152,7 @@ namespace Android.Animation
             _frame = null;
             var progress = Progress;
             var done = false;
-            if (progress >= 1 && (RepeatCount == Infinite || _cycle < RepeatCount))
+            if (progress >= 1 && (RepeatCount < 0 || _cycle < RepeatCount))
             {
                 _cycle++;
                 _startTime += Math.Max(1, _duration);
@@ -252,15 +239,13 @@ namespace Android.Views.Animations
         private object _frame;
         private long _startTime;
 
-        public long Duration { get; set; }
-        public bool HasEnded { get; private set; }
+        internal long Duration;
 
         public event EventHandler<AnimationEndEventArgs> AnimationEnd;
 
         internal void Start()
         {
             Cancel();
-            HasEnded = false;
             _startTime = StandIn.Looper.Main.Now;
             _frame = StandIn.Looper.Main.Post(Frame);
         }
@@ -282,7 +267,6 @@ namespace Android.Views.Animations
                 _frame = StandIn.Looper.Main.Post(Frame, StandIn.Looper.FrameMs);
                 return;
             }
-            HasEnded = true;
             AnimationEnd?.Invoke(this, new AnimationEndEventArgs(this));
         }
     }

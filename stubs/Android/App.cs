@@ -186,11 +186,6 @@ namespace Android.App
             return new FragmentTransaction(core);
         }
 
-        public Fragment FindFragmentById(int id)
-        {
-            return (Fragment)Core.FindById(id);
-        }
-
         public T FindFragmentById<T>(int id) where T : Fragment
         {
             return (T)Core.FindById(id);

@@ -1,5 +1,5 @@
 // Stand-in of Android.Content, Android.Content.PM, Android.OS, Android.Manifest,
-// Android.Preferences and Android.Support.V4.Content: contexts, intents, shared preferences kept in
+// Android.Preferences (imported, nothing called) and Android.Support.V4.Content: contexts, intents, shared preferences kept in
 // files in the app's data folder, the device's clipboard and permissions.
 using System;
 using System.Collections.Generic;
@@ -18,8 +18,7 @@ namespace Android.Content
     [Flags]
     public enum ActivityFlags
     {
-        NewTask = 268435456,
-        ClearTop = 67108864
+        NewTask = 268435456
     }
 
     /// <summary>
@@ -68,20 +67,10 @@ namespace Android.Content
 
         internal Type Component;
         internal Intent Target;
+        internal string Action;
         internal readonly Dictionary<string, string> Extras = new Dictionary<string, string>();
-
-        public string Action { get; private set; }
-        public string Type { get; private set; }
-        public ActivityFlags Flags { get; private set; }
-
-        public Intent()
-        {
-        }
-
-        public Intent(Context packageContext, Type type)
-        {
-            Component = type;
-        }
+        private string _type;
+        private ActivityFlags _flags;
 
         public Intent SetClass(Context packageContext, Type type)
         {
@@ -91,7 +80,7 @@ namespace Android.Content
 
         public Intent AddFlags(ActivityFlags flags)
         {
-            Flags |= flags;
+            _flags |= flags;
             return this;
         }
 
@@ -103,7 +92,7 @@ namespace Android.Content
 
         public Intent SetType(string type)
         {
-            Type = type;
+            _type = type;
             return this;
         }
 
@@ -113,7 +102,7 @@ namespace Android.Content
             return this;
         }
 
-        public string GetStringExtra(string name)
+        internal string GetStringExtra(string name)
         {
             return Extras.TryGetValue(name, out var value) ? value : null;
         }
@@ -129,15 +118,12 @@ namespace Android.Content
     public interface ISharedPreferencesEditor
     {
         ISharedPreferencesEditor PutString(string key, string value);
-        ISharedPreferencesEditor Remove(string key);
         bool Commit();
-        void Apply();
     }
 
     public interface ISharedPreferences
     {
         IDictionary<string, object> All { get; }
-        string GetString(string key, string defValue);
         ISharedPreferencesEditor Edit();
     }
 
@@ -162,34 +148,16 @@ namespace Android.Content
                 return this;
             }
 
-            public ISharedPreferencesEditor Remove(string key)
-            {
-                _changes[key] = null;
-                return this;
-            }
-
             public bool Commit()
             {
                 foreach (var change in _changes)
                 {
-                    if (change.Value == null)
-                    {
-                        _owner._values.Remove(change.Key);
-                    }
-                    else
-                    {
-                        _owner._values[change.Key] = change.Value;
-                    }
+                    _owner._values[change.Key] = change.Value;
                 }
                 _changes.Clear();
                 Directory.CreateDirectory(Path.GetDirectoryName(_owner._file));
                 File.WriteAllText(_owner._file, JsonSerializer.Serialize(_owner._values));
                 return true;
-            }
-
-            public void Apply()
-            {
-                Commit();
             }
         }
 
@@ -222,11 +190,6 @@ namespace Android.Content
             }
         }
 
-        public string GetString(string key, string defValue)
-        {
-            return _values.TryGetValue(key, out var value) ? value : defValue;
-        }
-
         public ISharedPreferencesEditor Edit()
         {
             return new Editor(this);
@@ -235,18 +198,16 @@ namespace Android.Content
 
     public class ClipData : Java.Lang.Object
     {
-        public string Label { get; }
         internal string Text { get; }
 
-        private ClipData(string label, string text)
+        private ClipData(string text)
         {
-            Label = label;
             Text = text;
         }
 
         public static ClipData NewPlainText(string label, string text)
         {
-            return new ClipData(label, text);
+            return new ClipData(text);
         }
     }
 
@@ -324,12 +285,11 @@ namespace Android
 
 namespace Android.Preferences
 {
-    public static class PreferenceManager
+    /// <summary>
+    /// The app imports the namespace and calls nothing in it.
+    /// </summary>
+    internal static class PreferenceManager
     {
-        public static Content.ISharedPreferences GetDefaultSharedPreferences(Content.Context context)
-        {
-            return context.GetSharedPreferences("default_preferences", Content.FileCreationMode.Private);
-        }
     }
 }
 

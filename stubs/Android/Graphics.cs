@@ -37,7 +37,7 @@ namespace Android.Graphics
 
     public class Typeface : Java.Lang.Object
     {
-        public string Path { get; }
+        internal readonly string Path;
 
         private Typeface(string path)
         {
@@ -123,23 +123,6 @@ namespace Android.Graphics
         public int Right;
         public int Bottom;
 
-        public Rect()
-        {
-        }
-
-        public Rect(int left, int top, int right, int bottom)
-        {
-            Left = left;
-            Top = top;
-            Right = right;
-            Bottom = bottom;
-        }
-
-        public int Width()
-        {
-            return Right - Left;
-        }
-
         public int Height()
         {
             return Bottom - Top;
@@ -171,7 +154,7 @@ namespace Android.Graphics
 
     public class PorterDuffXfermode : Xfermode
     {
-        public PorterDuff.Mode Mode { get; }
+        internal readonly PorterDuff.Mode Mode;
 
         public PorterDuffXfermode(PorterDuff.Mode mode)
         {
@@ -183,7 +166,7 @@ namespace Android.Graphics
     {
         public Color Color { get; set; }
 
-        public Xfermode Xfermode { get; private set; }
+        internal Xfermode Xfermode;
 
         public Xfermode SetXfermode(Xfermode xfermode)
         {
@@ -247,7 +230,7 @@ namespace Android.Graphics.Drawables
 {
     public class Drawable : Java.Lang.Object
     {
-        public int Alpha { get; private set; } = 255;
+        internal int Alpha = 255;
 
         public void SetAlpha(int alpha)
         {
@@ -260,13 +243,11 @@ namespace Android.Locations
 {
     public class Location : Java.Lang.Object
     {
-        public string Provider { get; }
         public double Latitude { get; set; }
         public double Longitude { get; set; }
 
         public Location(string provider)
         {
-            Provider = provider;
         }
 
         /// <summary>

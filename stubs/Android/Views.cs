@@ -90,7 +90,6 @@ namespace Android.Views
         internal bool OffPage;
         internal StandIn.Window RootWindow;
         internal string BackgroundName;
-        internal Animations.Animation RunningAnimation;
 
         public Context Context { get; }
         public int Id { get; set; } = -1;
@@ -323,14 +322,7 @@ namespace Android.Views
 
         public void StartAnimation(Animations.Animation animation)
         {
-            RunningAnimation = animation;
             animation.Start();
-        }
-
-        public void ClearAnimation()
-        {
-            RunningAnimation?.Cancel();
-            RunningAnimation = null;
         }
 
         /// <summary>
@@ -470,11 +462,6 @@ namespace Android.Views
         internal LayoutInflater(Context context)
         {
             _context = context;
-        }
-
-        public static LayoutInflater From(Context context)
-        {
-            return new LayoutInflater(context);
         }
 
         public View Inflate(int resource, ViewGroup root)

@@ -45,7 +45,7 @@ namespace Android.Widget
             }
         }
 
-        public Typeface Typeface { get; private set; }
+        internal Typeface Typeface;
 
         public void SetTypeface(Typeface tf, TypefaceStyle style)
         {

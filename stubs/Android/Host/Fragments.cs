@@ -61,14 +61,6 @@ namespace StandIn
 
         public View View => Record.View;
 
-        public bool IsAdded => Record.Added;
-
-        public bool IsHidden => Record.Hidden;
-
-        public string Tag => Record.Tag;
-
-        public int Id => Record.Id;
-
         public Android.Content.Res.Resources Resources => (Record.Activity ?? throw new InvalidOperationException("Fragment " + this + " not attached to Activity")).Resources;
 
         public string GetText(int resId)

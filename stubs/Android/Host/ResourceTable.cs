@@ -160,11 +160,6 @@ namespace Android.Content.Res
         {
             return StandIn.ResourceTable.GetString(id);
         }
-
-        public string GetText(int id)
-        {
-            return GetString(id);
-        }
     }
 
     /// <summary>
@@ -172,14 +167,5 @@ namespace Android.Content.Res
     /// </summary>
     public class AssetManager : Java.Lang.Object
     {
-        public System.IO.Stream Open(string fileName)
-        {
-            var path = StandIn.ResourceTable.AssetPath(fileName);
-            if (!File.Exists(path))
-            {
-                throw new FileNotFoundException(fileName);
-            }
-            return File.OpenRead(path);
-        }
     }
 }

@@ -58,6 +58,15 @@ namespace LorraTec.Fragments.Menu.UserMenu.Subscription
 
         }
         /// <summary>
+        /// MenuActivity resets the page before showing it, so the days are counted from the
+        /// subscription as it is then, not as it was when the page started.
+        /// </summary>
+        public override void ResetFragment()
+        {
+            SetTimer();
+        }
+
+        /// <summary>
         /// Safe to call before OnStart: with no text view yet it does nothing.
         /// </summary>
         public void SetTimer()
