@@ -166,23 +166,17 @@ namespace StandIn
             }
         }
 
-        private static void Collect(View view, int id, List<View> found)
+        /// <summary>
+        /// The shown views of a tree, in tree order.
+        /// </summary>
+        private static IEnumerable<View> Shown(View view)
         {
             if (!view.IsShown)
             {
-                return;
+                return Enumerable.Empty<View>();
             }
-            if (view.Id == id)
-            {
-                found.Add(view);
-            }
-            if (view is ViewGroup group)
-            {
-                foreach (var child in group.Children)
-                {
-                    Collect(child, id, found);
-                }
-            }
+            var children = view is ViewGroup group ? group.Children.SelectMany(Shown) : Enumerable.Empty<View>();
+            return new[] { view }.Concat(children);
         }
 
         /// <summary>
@@ -199,16 +193,7 @@ namespace StandIn
             {
                 return null;
             }
-            foreach (var window in Windows(TopActivity).Reverse())
-            {
-                var found = new List<View>();
-                Collect(window.Decor, id, found);
-                if (found.Count > 0)
-                {
-                    return found[found.Count - 1];
-                }
-            }
-            return null;
+            return Windows(TopActivity).Reverse().Select(w => Shown(w.Decor).LastOrDefault(v => v.Id == id)).FirstOrDefault(v => v != null);
         }
 
         /// <summary>
@@ -254,7 +239,7 @@ namespace StandIn
                     return;
                 case "marker":
                     var title = line.Substring(line.IndexOf(' ') + 1);
-                    if (!Windows(TopActivity).SelectMany(w => Android.Gms.Maps.MapView.Shown(w.Decor)).Any(map => map.TapMarker(title)))
+                    if (!Windows(TopActivity).SelectMany(w => Shown(w.Decor)).OfType<Android.Gms.Maps.MapView>().Any(map => map.TapMarker(title)))
                     {
                         Report("no marker \"" + title + "\" on a shown map");
                     }

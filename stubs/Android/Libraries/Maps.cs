@@ -50,25 +50,6 @@ namespace Android.Gms.Maps
         {
         }
 
-        internal static IEnumerable<MapView> Shown(View view)
-        {
-            if (!view.IsShown)
-            {
-                yield break;
-            }
-            if (view is MapView map)
-            {
-                yield return map;
-            }
-            if (view is ViewGroup group)
-            {
-                foreach (var child in group.Children.SelectMany(Shown))
-                {
-                    yield return child;
-                }
-            }
-        }
-
         internal bool TapMarker(string title)
         {
             var marker = Map.Markers.FirstOrDefault(m => m.Title == title);
