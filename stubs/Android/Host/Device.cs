@@ -1,6 +1,6 @@
 // Stand-in of the phone itself: the host starts the app's launcher activity on it, the screen
 // prints as text and input comes as lines (tap, type, row, swipe, touch, hold, release, marker,
-// back, wait, screen).
+// network on/off, back, wait, screen).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -242,6 +242,16 @@ namespace StandIn
                     if (!Windows(TopActivity).SelectMany(w => Shown(w.Decor)).OfType<Android.Gms.Maps.MapView>().Any(map => map.TapMarker(title)))
                     {
                         Report("no marker \"" + title + "\" on a shown map");
+                    }
+                    return;
+                case "network":
+                    if (argument == "on" || argument == "off")
+                    {
+                        Connected = argument == "on";
+                    }
+                    else
+                    {
+                        Report("unknown input: " + line);
                     }
                     return;
                 case "tap":

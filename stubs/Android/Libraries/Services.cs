@@ -18,7 +18,7 @@ namespace StandIn
         private static readonly List<Xamarin.Geolocation.Geolocator> Locators = new List<Xamarin.Geolocation.Geolocator>();
 
         /// <summary>
-        /// The network state: on, unless the host or a test switches it off.
+        /// The network state: on, unless the host, a test or an input line switches it off.
         /// </summary>
         public static bool Connected { get; set; } = true;
 
