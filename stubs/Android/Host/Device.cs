@@ -244,15 +244,8 @@ namespace StandIn
                         Report("no marker \"" + title + "\" on a shown map");
                     }
                     return;
-                case "network":
-                    if (argument == "on" || argument == "off")
-                    {
-                        Connected = argument == "on";
-                    }
-                    else
-                    {
-                        Report("unknown input: " + line);
-                    }
+                case "network" when argument == "on" || argument == "off":
+                    Connected = argument == "on";
                     return;
                 case "tap":
                 case "type":
