@@ -124,6 +124,7 @@ namespace LorraTec
 
         private void StartMenuActivity()
         {
+            AppController.Instance.AppDataReady -= StartMenuActivity;
             AppController.Instance.ChangeActivity(this, typeof(MenuActivity));
         }
 

@@ -1,5 +1,6 @@
 using System.Text.RegularExpressions;
 using LorraTec;
+using LorraTec.Modules;
 using StandIn;
 using Xunit;
 
@@ -82,6 +83,7 @@ namespace Tests
             var menu = Device.TopActivity;
             var list = Phone.Run("tap RateBarLike");
             Assert.NotSame(menu, Device.TopActivity);
+            Assert.Equal(1, Phone.Handlers(AppController.Instance.InAppBilling, "ProductsReceived"));
             Assert.Contains("ListItemLikes TextView \"1\"", Row(list, 0));
             Assert.Contains("Flurry: Bar Event {Бар «Северный ветер»=Drink Activated}", Device.AnalyticsEvents);
             Assert.Contains("Flurry: Bar Event {Бар «Северный ветер»=Like}", Device.AnalyticsEvents);
@@ -125,12 +127,19 @@ namespace Tests
         [Fact]
         public void LogoutClearsTheSavedLoginAndOpensTheIntro()
         {
-            var dataDir = Phone.SaveLogin(Phone.NewDataDir(), Backend.NewEmail());
+            var email = Backend.NewEmail();
+            var dataDir = Phone.SaveLogin(Phone.NewDataDir(), email);
             Phone.Start(NearTheSecondBar, dataDir);
 
             Phone.Run("tap userMenu", "tap settingsButton", "tap exit_menu_btn");
             Assert.IsType<MainActivity>(Device.TopActivity);
             Assert.Contains("Flurry: User Logout", Device.AnalyticsEvents);
+            var before = Phone.Output.ToString().Length;
+            Phone.Run("swipe viewpager 2", "tap btnFbConnect", "type login_email " + email, "type login_password secret1", "tap login_next_button");
+            Assert.Single(Regex.Matches(Phone.Output.ToString().Substring(before), "== MenuActivity"));
+            Assert.Equal(0, Phone.Handlers(AppController.Instance.WebServiceController, "OnVersionReceived"));
+            Assert.Equal(0, Phone.Handlers(AppController.Instance.WebServiceController, "OnPlacesReceived"));
+            Phone.Run("tap userMenu", "tap settingsButton", "tap exit_menu_btn");
             Phone.Start(NearTheSecondBar, dataDir);
             Assert.IsType<MainActivity>(Device.TopActivity);
         }

@@ -93,6 +93,15 @@ namespace Tests
         }
 
         /// <summary>
+        /// How many handlers the owner's event holds.
+        /// </summary>
+        public static int Handlers(object owner, string eventName)
+        {
+            var field = owner.GetType().GetField(eventName, BindingFlags.NonPublic | BindingFlags.Instance);
+            return ((Delegate)field.GetValue(owner))?.GetInvocationList().Length ?? 0;
+        }
+
+        /// <summary>
         /// Runs app code on the main thread, then lets the work it set off finish.
         /// </summary>
         public static void OnMain(Action work)

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using LorraTec.Modules;
 using LorraTec.Modules.WebService;
@@ -64,6 +65,15 @@ namespace Tests
             Assert.Null(reply.Token);
             Assert.Equal(401, reply.Error.Code);
             Assert.Null(Register(email, "12345"));
+            try
+            {
+                Environment.SetEnvironmentVariable(WebServiceTypes.SERVER_VARIABLE, "http://127.0.0.1:1");
+                Assert.Null(Login(email, "secret1").Token);
+            }
+            finally
+            {
+                _ = Backend.Url;
+            }
         }
 
         [Fact]
@@ -92,8 +102,11 @@ namespace Tests
 
             Phone.OnMain(() => AppController.Instance.WebServiceController.SendInviteCodeRequest());
 
+            Phone.OnMain(() => AppController.Instance.WebServiceController.SendUserRequest());
+
             Assert.Equal(401, anonymous.Error.Code);
             Assert.False(string.IsNullOrEmpty(code));
+            Assert.Equal("LorraTec", AppController.Instance.DataManager.CurrentUser.Data.LastName);
         }
 
         [Fact]

@@ -139,8 +139,7 @@ namespace LorraTec.Activities
                     return;
                 }
                 
-                // The handler is added on every attempt and never removed, so repeated logins add
-                // more handlers.
+                // The handler removes itself when the reply comes, so later logins do not reach it.
                 AppController.Instance.WebServiceController.OnLoginReceived += OnLoginResponseReceived;
                 AppController.Instance.WebServiceController.SendLoginRequest(
                     JsonConvert.SerializeObject(new LoginPost(login.ToString(), pass.ToString())));
@@ -152,6 +151,8 @@ namespace LorraTec.Activities
 
         private void OnLoginResponseReceived(Modules.WebService.ReceiveObjects.ReceivedLogin obj)
         {
+            AppController.Instance.WebServiceController.OnLoginReceived -= OnLoginResponseReceived;
+
             // A response missing data or token clears the session and falls back to MainActivity.
             if (obj.Data == null || obj.Token == null)
             {
@@ -165,8 +166,13 @@ namespace LorraTec.Activities
             AppController.Instance.BuildData(this);
             // The handler is added after BuildData starts; if the data is ready before that, this
             // event is missed.
-            AppController.Instance.AppDataReady += () => { StartNextActivity(typeof(MenuActivity));
-            };
+            AppController.Instance.AppDataReady += StartMenuActivity;
+        }
+
+        private void StartMenuActivity()
+        {
+            AppController.Instance.AppDataReady -= StartMenuActivity;
+            StartNextActivity(typeof(MenuActivity));
         }
 
         private void StartNextActivity(Type type)

@@ -21,6 +21,7 @@ using Android.Content;
 using LorraTec.Fragments;
 using LorraTec.Fragments.Dialog;
 using LorraTec.Managers;
+using Xamarin.InAppBilling;
 
 namespace LorraTec.Activities
 {
@@ -159,13 +160,9 @@ namespace LorraTec.Activities
 			}
 			else
 			{
-				// A new handler is attached on every online call, so calling this more than once
-				// makes each ProductsReceived fire the fragment updates several times.
-				AppController.Instance.InAppBilling.ProductsReceived += (items) =>
-				{
-					_subBuyFragment.SetData(items);
-					_subLeftFragment.SetTimer();
-				};
+				// The handler is removed in OnDestroy, so a finished menu keeps no hold on the
+				// shared service.
+				AppController.Instance.InAppBilling.ProductsReceived += OnProductsReceived;
 
 				// The handler is attached before Init so products delivered during initialisation
 				// are not missed.
@@ -173,6 +170,18 @@ namespace LorraTec.Activities
 
 				AppController.Instance.WebServiceController.SendSubscriptionInfoRequest();
 			}
+		}
+
+		private void OnProductsReceived(List<Product> items)
+		{
+			_subBuyFragment.SetData(items);
+			_subLeftFragment.SetTimer();
+		}
+
+		protected override void OnDestroy()
+		{
+			AppController.Instance.InAppBilling.ProductsReceived -= OnProductsReceived;
+			base.OnDestroy();
 		}
 
 		/// <summary>

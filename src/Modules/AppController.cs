@@ -120,6 +120,7 @@ namespace LorraTec.Modules {
         
         private void OnPlacesReceivedHandler(List<MenuBarItem> obj) {
             Console.WriteLine("!!!!!!!!!!!!!!!!!!!!!!!!![AppController::OnPlacesReceivedHandler] Got places.");
+            WebServiceController.OnPlacesReceived -= OnPlacesReceivedHandler;
             foreach (var i in obj) {
                 i.Distance = (DataManager.UserLocation == null) ? 0 : Locations.GetDistance(DataManager.UserLocation, new LatLng(i.Latitude, i.Longitude));
             }
@@ -132,6 +133,7 @@ namespace LorraTec.Modules {
         }
 
         private void OnVersionReceivedHandler(string version) {
+            WebServiceController.OnVersionReceived -= OnVersionReceivedHandler;
             if (APP_VERSION != version) {
                 ChangeActivity(_buildDataContext, typeof(UpdateActivity));
             }

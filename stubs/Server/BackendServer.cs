@@ -127,6 +127,11 @@ namespace BackendReplacement
             public string Password { get; set; }
         }
 
+        private class EmailBody
+        {
+            public string Email { get; set; }
+        }
+
         private class CodeBody
         {
             public string Code { get; set; }
@@ -179,11 +184,11 @@ namespace BackendReplacement
 
             app.MapPost("/api/v1/users", async (HttpRequest r) => Register(await ReadJson<RegisterBody>(r)));
             app.MapPost("/api/v1/auth/login", async (HttpRequest r) => Login(await ReadJson<LoginBody>(r)));
-            app.MapPost("/api/v1/users/forgotPassword", async (HttpRequest r) => ForgotPassword(await ReadText(r)));
+            app.MapPost("/api/v1/users/forgotPassword", async (HttpRequest r) => ForgotPassword((await ReadJson<EmailBody>(r))?.Email));
 
             app.MapGet("/api/v1/users/current", (HttpRequest r) => Signed(r, u => Data(new
             {
-                id = u.Id, email = u.Email, firstName = u.FirstName, lasrName = u.LastName, Age = u.Age, avatar = (object)null
+                id = u.Id, email = u.Email, firstName = u.FirstName, lastName = u.LastName, Age = u.Age, avatar = (object)null
             })));
             app.MapGet("/api/v1/places", (HttpRequest r) => Signed(r, u => Data(_places.Select(p => Place(p, u)).ToList())));
             app.MapPost("/api/v1/places/{id}/like", (HttpRequest r, string id) => Signed(r, u => Like(u, id, true)));
@@ -260,21 +265,8 @@ namespace BackendReplacement
             }
         }
 
-        private IResult ForgotPassword(string text)
+        private IResult ForgotPassword(string email)
         {
-            // The app sends { "<e-mail>" }: a JSON string inside braces, not valid JSON.
-            text = text.Trim();
-            if (text.StartsWith("{") && text.EndsWith("}"))
-                text = text.Substring(1, text.Length - 2).Trim();
-
-            string email = null;
-            try
-            {
-                email = JsonSerializer.Deserialize<string>(text);
-            }
-            catch (JsonException)
-            {
-            }
             if (String.IsNullOrWhiteSpace(email))
                 return Fail(400, "email", "Некорректный e-mail.");
 
@@ -445,14 +437,6 @@ namespace BackendReplacement
             catch (JsonException)
             {
                 return null;
-            }
-        }
-
-        private static async Task<string> ReadText(HttpRequest request)
-        {
-            using (var reader = new StreamReader(request.Body))
-            {
-                return await reader.ReadToEndAsync();
             }
         }
 

@@ -33,11 +33,12 @@ namespace LorraTec.Modules.Location
         public void GetLocation(Context context)
         {
             // The locator is created once per service, so the PositionChanged handler is attached
-            // only one time.
+            // and the updates are started only one time.
             if (_locator == null)
             {
                 _locator = new Geolocator(context);
                 _locator.PositionChanged += OnPositionChangedHandler;
+                _locator.StartListening(minTime: 5000, minDistance: 10);
             }
 
             // Waits up to 6000 ms. The continuation runs on the calling synchronization context,
@@ -80,7 +81,7 @@ namespace LorraTec.Modules.Location
         /// <param name="e">Аргумент события</param>
         private void OnPositionChangedHandler(object sender, PositionEventArgs e)
         {
-            // Fires only after GetLocation has created the locator and it is delivering updates.
+            // Fires only after GetLocation has created the locator and started its updates.
             OnPositionUpdated.SafeInvoke(new LatLng(e.Position.Latitude, e.Position.Longitude));
         }
     }

@@ -226,13 +226,15 @@ namespace LorraTec.Modules.WebService
             }
 			catch (WebException exception)
 			{
-                string body;
-                // Relies on the WebException having a response; timeouts and DNS failures carry
-                // none.
-                using (var stream = exception.Response.GetResponseStream())
-                using (var sr = new StreamReader(stream))
+                string body = "";
+                // Timeouts and DNS failures carry no response, and so no body.
+                if (exception.Response != null)
                 {
-                    body = sr.ReadToEnd();
+                    using (var stream = exception.Response.GetResponseStream())
+                    using (var sr = new StreamReader(stream))
+                    {
+                        body = sr.ReadToEnd();
+                    }
                 }
 
                 changeConnectionStatus(false);

@@ -132,7 +132,7 @@ namespace LorraTec.Modules.WebService
 
         public void SendRestorePasswordRequest(string email)
         {
-            var postObj = "{ " + JsonConvert.SerializeObject(email) + " }";
+            var postObj = JsonConvert.SerializeObject(new { email });
 
             WebServiceManager.Instance
                 .GetServerResponse<bool>

@@ -33,7 +33,7 @@ namespace StandIn
         public static List<string> AnalyticsEvents { get; } = new List<string>();
 
         /// <summary>
-        /// Moves the device; the app's locators raise PositionChanged.
+        /// Moves the device; the app's locators that listen raise PositionChanged.
         /// </summary>
         public static void SetPosition(double latitude, double longitude)
         {
@@ -124,6 +124,8 @@ namespace Xamarin.Geolocation
 
     public class Geolocator
     {
+        private bool _listening;
+
         public event EventHandler<PositionEventArgs> PositionChanged;
 
         public Geolocator(Context context)
@@ -131,9 +133,20 @@ namespace Xamarin.Geolocation
             StandIn.Device.AddLocator(this);
         }
 
+        /// <summary>
+        /// From here on a move of the device raises PositionChanged.
+        /// </summary>
+        public void StartListening(int minTime, double minDistance)
+        {
+            _listening = true;
+        }
+
         internal void RaisePositionChanged(Position position)
         {
-            PositionChanged?.Invoke(this, new PositionEventArgs(position));
+            if (_listening)
+            {
+                PositionChanged?.Invoke(this, new PositionEventArgs(position));
+            }
         }
 
         /// <summary>

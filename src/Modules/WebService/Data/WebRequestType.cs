@@ -94,7 +94,7 @@ namespace LorraTec.Modules.WebService.Data
         /// <summary>
         /// Запрос на восстановление пароля
         /// </summary>
-        [WebServiceRequestCorrespondence("https://api.server.example/api/v1/users/forgotPassword", WebServiceResponseType.Bool, typeof(bool), WebRequestMethod.POST, true)]
+        [WebServiceRequestCorrespondence("https://api.server.example/api/v1/users/forgotPassword", WebServiceResponseType.Bool, typeof(bool), WebRequestMethod.POST, false)]
         RestorePassword
     }
 

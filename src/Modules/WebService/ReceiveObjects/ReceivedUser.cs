@@ -49,7 +49,7 @@ namespace LorraTec.Modules.WebService.ReceiveObjects
         /// The JSON key names here must match the server exactly, because Json.NET binds the fields
         /// by these names.
         /// </summary>
-        [JsonProperty("lasrName")]
+        [JsonProperty("lastName")]
         public string LastName { get; set; }
         [JsonProperty("Age")]
         public int Age { get; set; }
