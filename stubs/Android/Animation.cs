@@ -127,6 +127,18 @@ namespace Android.Animation
             _startTime = Now - (long)((1 - progress) * _duration);
         }
 
+        /// <summary>
+        /// Stops where it is; a running animator raises AnimationEnd.
+        /// </summary>
+        public void Cancel()
+        {
+            if (IsRunning)
+            {
+                Stop();
+                RaiseAnimationEnd();
+            }
+        }
+
         private void Begin(bool backwards)
         {
             Stop();

@@ -2,6 +2,7 @@
 // dialog fragments and the progress dialog.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.Content;
 using Android.Content.PM;
 using Android.OS;
@@ -94,6 +95,11 @@ namespace Android.App
             AppFragments.DispatchStart();
         }
 
+        internal virtual void DispatchStop()
+        {
+            AppFragments.DispatchStop();
+        }
+
         /// <summary>
         /// Create, start and resume, as the device does for a new activity.
         /// </summary>
@@ -106,12 +112,32 @@ namespace Android.App
             OnResume();
         }
 
+        /// <summary>
+        /// Stop, then start and resume again, as when the user leaves the app with Home and comes
+        /// back to it.
+        /// </summary>
+        internal void PerformRestart()
+        {
+            OnPause();
+            DispatchStop();
+            OnStop();
+            IsStarted = false;
+            OnStart();
+            IsStarted = true;
+            DispatchStart();
+            OnResume();
+        }
+
         internal void PerformDestroy()
         {
             OnPause();
             OnStop();
             IsStarted = false;
             OnDestroy();
+            foreach (var window in new[] { Window }.Concat(Dialogs))
+            {
+                window.Decor.DispatchDetachedFromWindow();
+            }
         }
 
         internal void DeliverResult(int requestCode, Result resultCode, Intent data)

@@ -22,6 +22,12 @@ namespace Android.Support.V4.App
             base.DispatchStart();
             _supportFragmentManager?.Core.DispatchStart();
         }
+
+        internal override void DispatchStop()
+        {
+            base.DispatchStop();
+            _supportFragmentManager?.Core.DispatchStop();
+        }
     }
 
     public class Fragment : StandIn.FragmentBase

@@ -315,6 +315,25 @@ namespace Android.Views
         {
         }
 
+        protected virtual void OnDetachedFromWindow()
+        {
+        }
+
+        /// <summary>
+        /// The view and its children leave their window.
+        /// </summary>
+        internal void DispatchDetachedFromWindow()
+        {
+            OnDetachedFromWindow();
+            if (this is ViewGroup group)
+            {
+                foreach (var child in group.Children)
+                {
+                    child.DispatchDetachedFromWindow();
+                }
+            }
+        }
+
         internal void FinishInflate()
         {
             OnFinishInflate();
@@ -415,9 +434,14 @@ namespace Android.Views
 
         public virtual void RemoveView(View view)
         {
+            var window = Window;
             if (_children.Remove(view))
             {
                 view.Parent = null;
+                if (window != null)
+                {
+                    view.DispatchDetachedFromWindow();
+                }
             }
         }
 

@@ -1,6 +1,6 @@
 // Stand-in of the phone itself: the host starts the app's launcher activity on it, the screen
 // prints as text and input comes as lines (tap, type, row, swipe, touch, hold, release, marker,
-// network on/off, back, wait, screen).
+// network on/off, back, home, wait, screen).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -233,6 +233,9 @@ namespace StandIn
                     return;
                 case "back":
                     Back();
+                    return;
+                case "home":
+                    TopActivity?.PerformRestart();
                     return;
                 case "wait":
                     Looper.Main.Pump(int.TryParse(argument, out var ms) ? ms : 0);

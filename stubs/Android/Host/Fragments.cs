@@ -515,6 +515,15 @@ namespace StandIn
             }
         }
 
+        public void DispatchStop()
+        {
+            foreach (var fragment in _added.Where(f => f.Record.Started).ToList())
+            {
+                fragment.Record.Started = false;
+                fragment.CallOnStop();
+            }
+        }
+
         public object FindByTag(string tag)
         {
             return _added.LastOrDefault(f => f.Record.Tag == tag);

@@ -133,6 +133,11 @@ namespace Android.Gms.Maps
             return marker;
         }
 
+        public void Clear()
+        {
+            Markers.Clear();
+        }
+
         public void MoveCamera(CameraUpdate update)
         {
             CameraPosition = update.Position;
