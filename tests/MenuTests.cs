@@ -1,5 +1,6 @@
 using System.Text.RegularExpressions;
 using LorraTec;
+using LorraTec.Modules;
 using StandIn;
 using Xunit;
 
@@ -39,6 +40,10 @@ namespace Tests
                 + "ListItemAddress TextView \"ул. Тверская, 12\"\\s+ListItemLikes TextView \"0\"\\s+ListItemDistance TextView \"2.37km\"\\s+ChoiceFrame", Row(screen, 0));
             Assert.Contains("ListItemDistance TextView \"850m\"", Row(screen, 1));
             Assert.DoesNotContain("ChoiceFrame", Row(screen, 1));
+            Phone.OnMain(() => AppController.Instance.DataManager.BarItems[0].Images.Clear());
+            var withoutPictures = Phone.Run("home");
+            Assert.DoesNotContain("image=", Row(withoutPictures, 0));
+            Assert.Contains("image=http://media.example/bars/2.jpg", Row(withoutPictures, 1));
             Assert.Contains("barHeader CustomTextView \"Паб «Старый причал»\"", Phone.Run("row list 1"));
         }
 
@@ -62,6 +67,8 @@ namespace Tests
             Assert.Equal(6, Regex.Matches(map, "marker \"").Count);
             Assert.Contains("barHeader CustomTextView \"Бар «Подвал»\"", Phone.Run("marker Бар «Подвал»"));
             Assert.Contains("list ListView", Phone.Run("back", "tap mapbutton"));
+            Assert.Contains("marker \"Бар «Подвал»\"", Phone.Run("tap mapbutton", "home"));
+            Assert.Contains("list ListView", Phone.Run("tap mapbutton"));
         }
 
         [Fact]
@@ -120,6 +127,8 @@ namespace Tests
             Assert.Single(Device.AnalyticsEvents, "Flurry: Invite {Copy=" + code + "}");
             Assert.Contains("-- chooser \"Поделись кодом с друзьями.\": \"Получи месяц бесплатно в приложении Lorratec (https://app.example/invite) с этим кодом: " + code + "\"",
                 Phone.Run("tap shareButton"));
+            Phone.Run("back", "home", "tap shareButton");
+            Assert.Equal(2, Device.AnalyticsEvents.FindAll(e => e == "Flurry: Invite {Share=" + code + "}").Count);
         }
 
         [Fact]
@@ -128,9 +137,9 @@ namespace Tests
             var dataDir = Phone.SaveLogin(Phone.NewDataDir(), Backend.NewEmail());
             Phone.Start(NearTheSecondBar, dataDir);
 
-            Phone.Run("tap userMenu", "tap settingsButton", "tap exit_menu_btn");
+            Phone.Run("home", "tap userMenu", "tap settingsButton", "tap exit_menu_btn");
             Assert.IsType<MainActivity>(Device.TopActivity);
-            Assert.Contains("Flurry: User Logout", Device.AnalyticsEvents);
+            Assert.Single(Device.AnalyticsEvents, "Flurry: User Logout");
             Phone.Start(NearTheSecondBar, dataDir);
             Assert.IsType<MainActivity>(Device.TopActivity);
         }

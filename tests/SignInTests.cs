@@ -100,7 +100,7 @@ namespace Tests
             var offline = Phone.Run("type login_email " + email, "type login_password secret1", "tap login_next_button");
             Device.Connected = true;
             var wrong = Phone.Run("type login_password secret2", "tap login_next_button");
-            Phone.Run("type login_password secret1", "tap login_next_button");
+            Phone.Run("home", "type login_email " + email, "type login_password secret1", "tap login_next_button");
 
             Assert.Contains("login_input_bg RelativeLayout background=input_error_frame", empty);
             Assert.Contains("pwd_input_bg RelativeLayout background=input_error_frame", empty);
@@ -111,7 +111,7 @@ namespace Tests
             Assert.Equal(email, AppController.Instance.DataManager.Prefs.All["login"]);
             Assert.NotNull(AppController.Instance.DataManager.UserLocation);
             Assert.True(AppController.Instance.DataManager.BarItems.Count > 1);
-            Assert.Contains("Flurry: User Login", Device.AnalyticsEvents);
+            Assert.Single(Device.AnalyticsEvents, "Flurry: User Login");
         }
 
         [Fact]

@@ -52,7 +52,8 @@ namespace LorraTec.Adapters
             view.FindViewById<TextView>(Resource.Id.ListItemDistance).Text = item.GetDistanceString();
 
             var image = view.FindViewById<ImageView>(Resource.Id.ListItemImage);
-            var urlImage = "http://media.example/" + item.Images[0].Url;
+            // A bar without pictures loads nothing, which clears the image of a recycled row.
+            var urlImage = item.Images?.Count > 0 ? "http://media.example/" + item.Images[0].Url : null;
             // Picasso cancels an older load into the same ImageView, so a recycled row shows the
             // newest bar's photo.
             Picasso.With(_context).Load(urlImage).Into(image);

@@ -58,8 +58,8 @@ namespace LorraTec.Data.Components
                 return;
             }
             
-            _animator.Reverse();
             _animator.SetDuration(1000);
+            _animator.Reverse();
         }
         
         /// <summary>
@@ -133,14 +133,17 @@ namespace LorraTec.Data.Components
             _animator.Reverse();
         }
         
+        /// <summary>
+        /// The bitmaps and the paint are built at the first draw, so a view never drawn has none.
+        /// </summary>
         protected override void Dispose(bool disposing)
         {
-            _image.Dispose();
+            _image?.Dispose();
             _canvas.Dispose();
             _animator.Dispose();
             _tempRect.Dispose();
-            _maskPaint.Dispose();
-            _canvasBitmap.Dispose();
+            _maskPaint?.Dispose();
+            _canvasBitmap?.Dispose();
             _drawingCanvas.Dispose();
 
             _image = null;

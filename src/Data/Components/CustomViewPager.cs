@@ -20,6 +20,8 @@ namespace LorraTec.Data.Components
 	    /// </summary>
 	    public bool IsInteractable;
 
+        private ValueAnimator _redrawAnimator;
+
         public CustomViewPager(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
 			Redraw();
@@ -51,11 +53,12 @@ namespace LorraTec.Data.Components
 
 		/// <summary>
 		/// Invalidates on every animator frame for 999 repeats of five seconds, about 83 minutes of
-		/// continuous redraws.
+		/// continuous redraws, until the pager leaves its window.
 		/// </summary>
 		void Redraw()
 		{
             var animator = ValueAnimator.OfFloat(0f, 1f);
+            _redrawAnimator = animator;
 			animator.SetDuration(5000);
             animator.RepeatMode = ValueAnimatorRepeatMode.Restart;
             animator.RepeatCount = 999;
@@ -65,6 +68,12 @@ namespace LorraTec.Data.Components
 				Invalidate();
 			};
 		}
+
+        protected override void OnDetachedFromWindow()
+        {
+            _redrawAnimator.Cancel();
+            base.OnDetachedFromWindow();
+        }
 
         protected override void OnPageScrolled(int position, float offset, int offsetPixels)
         {

@@ -22,16 +22,20 @@ namespace LorraTec.Fragments.Intro
 
         public override void OnStart()
         {
-            _loginBtn = RootView.FindViewById<Button>(Resource.Id.getpass_next_button);
             _editLogin = RootView.FindViewById<CustomEditText>(Resource.Id.getpass_email);
             _sentText = RootView.FindViewById<CustomTextView>(Resource.Id.sent_text);
 
             _sentText.Visibility = Android.Views.ViewStates.Invisible;
 
-            _loginBtn.Click += (o, e) =>
+            // The handler is attached at the first start only, so one tap acts once.
+            if (_loginBtn == null)
             {
-                WebServices();
-            };
+                _loginBtn = RootView.FindViewById<Button>(Resource.Id.getpass_next_button);
+                _loginBtn.Click += (o, e) =>
+                {
+                    WebServices();
+                };
+            }
 
             base.OnStart();
         }
@@ -74,17 +78,15 @@ namespace LorraTec.Fragments.Intro
             _sentText.Visibility = Android.Views.ViewStates.Visible;
 
 
-            // A new handler is added on every request and never removed, so handlers pile up on
-            // the shared controller.
-            AppController.Instance.WebServiceController.OnPasswordRestoreReceived += i =>
-            {
-                OnSendPassClicked.SafeInvoke();
-            };
+            // The handler removes itself at the reply, so the caller is notified once per request.
+            AppController.Instance.WebServiceController.OnPasswordRestoreReceived += OnPasswordRestoreReceived;
 
             AppController.Instance.WebServiceController.SendRestorePasswordRequest(_editLogin.Text);
+        }
 
-            // The caller is notified at once as well as on the reply, so OnSendPassClicked can
-            // fire twice for one request.
+        private void OnPasswordRestoreReceived(bool status)
+        {
+            AppController.Instance.WebServiceController.OnPasswordRestoreReceived -= OnPasswordRestoreReceived;
             OnSendPassClicked.SafeInvoke();
         }
 

@@ -32,51 +32,56 @@ namespace LorraTec.Fragments.Intro
 
         public override void OnStart()
         {
-            _loginBtn = RootView.FindViewById<Button>(Resource.Id.login_next_button);
-            _eulaButton = RootView.FindViewById<Button>(Resource.Id.eula_button);
-            _pwdInput = RootView.FindViewById<EditText>(Resource.Id.login_password);
-            _loginInput = RootView.FindViewById<EditText>(Resource.Id.login_email);
-            _registerButton = RootView.FindViewById<Button>(Resource.Id.reg_button);
-            _getPassText = RootView.FindViewById<TextView>(Resource.Id.getpass_text);
-            _pwdInputBG = RootView.FindViewById<RelativeLayout>(Resource.Id.pwd_input_bg);
-            _loginInputBG = RootView.FindViewById<RelativeLayout>(Resource.Id.login_input_bg);
-
-            _loginBtn.Click += (o, e) =>
+            // The views are looked up and their handlers attached at the first start only, so one
+            // tap acts once.
+            if (_loginBtn == null)
             {
-                // Clears earlier error frames before checking again, so only the current result is
-                // shown.
-                ResetFragment();
-                if (string.IsNullOrEmpty(_loginInput.Text) || string.IsNullOrEmpty(_pwdInput.Text))
+                _loginBtn = RootView.FindViewById<Button>(Resource.Id.login_next_button);
+                _eulaButton = RootView.FindViewById<Button>(Resource.Id.eula_button);
+                _pwdInput = RootView.FindViewById<EditText>(Resource.Id.login_password);
+                _loginInput = RootView.FindViewById<EditText>(Resource.Id.login_email);
+                _registerButton = RootView.FindViewById<Button>(Resource.Id.reg_button);
+                _getPassText = RootView.FindViewById<TextView>(Resource.Id.getpass_text);
+                _pwdInputBG = RootView.FindViewById<RelativeLayout>(Resource.Id.pwd_input_bg);
+                _loginInputBG = RootView.FindViewById<RelativeLayout>(Resource.Id.login_input_bg);
+
+                _loginBtn.Click += (o, e) =>
                 {
-                    SetError();
-                    return;
-                }
-                if (!CrossConnectivity.Current.IsConnected)
+                    // Clears earlier error frames before checking again, so only the current
+                    // result is shown.
+                    ResetFragment();
+                    if (string.IsNullOrEmpty(_loginInput.Text) || string.IsNullOrEmpty(_pwdInput.Text))
+                    {
+                        SetError();
+                        return;
+                    }
+                    if (!CrossConnectivity.Current.IsConnected)
+                    {
+                        // The forgot-password text view also serves to show errors, here the
+                        // no-internet message.
+                        _getPassText.Visibility = Android.Views.ViewStates.Visible;
+                        _getPassText.Text = GetText(Resource.String.reg_no_internet);
+                        return;
+                    }
+
+                    EnableSpinner();
+                    Login();
+                };
+
+                _eulaButton.Click += (o, e) =>
                 {
-                    // The forgot-password text view also serves to show errors, here the
-                    // no-internet message.
-                    _getPassText.Visibility = Android.Views.ViewStates.Visible;
-                    _getPassText.Text = GetText(Resource.String.reg_no_internet);
-                    return;
-                }
-
-                EnableSpinner();
-                Login();
-            };
-
-            _eulaButton.Click += (o, e) =>
-            {
-                OnEulaRequest.SafeInvoke();
-            };
-            _getPassText.Click += (o, e) =>
-            {
-                OnGetPassClicked.SafeInvoke();
-                ResetFragment();
-            };
-            _registerButton.Click += (o, e) =>
-            {
-                OnRegisterButtonClicked.SafeInvoke();
-            };
+                    OnEulaRequest.SafeInvoke();
+                };
+                _getPassText.Click += (o, e) =>
+                {
+                    OnGetPassClicked.SafeInvoke();
+                    ResetFragment();
+                };
+                _registerButton.Click += (o, e) =>
+                {
+                    OnRegisterButtonClicked.SafeInvoke();
+                };
+            }
 
             ResetFragment();
 
@@ -97,6 +102,7 @@ namespace LorraTec.Fragments.Intro
             _loginInputBG.SetBackgroundResource(bg);
 
             _getPassText.Visibility = Android.Views.ViewStates.Invisible;
+            _getPassText.Text = GetText(Resource.String.ButtonRememberPass);
         }
 
         private void Login()

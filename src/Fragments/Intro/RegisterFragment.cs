@@ -52,16 +52,20 @@ namespace LorraTec.Fragments.Intro
             _pwdInputBG = RootView.FindViewById<RelativeLayout>(Resource.Id.reg_password_input_bg);
             _pwdConfirmInputBG = RootView.FindViewById<RelativeLayout>(Resource.Id.reg_password_confirm_input_bg);
 
-            _eulaButton.Click += (o, e) =>
+            // The handlers are attached at the first start only, so one tap sends one request.
+            if (_getPassText == null)
             {
-                OnEulaRequest.SafeInvoke();
-            };
-            _getPassText = RootView.FindViewById<TextView>(Resource.Id.reg_getpass_text);
+                _eulaButton.Click += (o, e) =>
+                {
+                    OnEulaRequest.SafeInvoke();
+                };
+                _getPassText = RootView.FindViewById<TextView>(Resource.Id.reg_getpass_text);
 
-            _registerBtn.Click += (o, e) =>
-            {
-                Register();
-            };
+                _registerBtn.Click += (o, e) =>
+                {
+                    Register();
+                };
+            }
             ResetFragment();
             base.OnStart();
         }
@@ -90,7 +94,7 @@ namespace LorraTec.Fragments.Intro
             }
 
             var result = Regex.Match(_loginInput.Text,
-                           @"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,3})+)$");
+                           @"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,})+)$");
             if (!result.Success)
             {
                 _getPassText.Visibility = Android.Views.ViewStates.Visible;

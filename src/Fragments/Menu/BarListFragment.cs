@@ -24,10 +24,15 @@ namespace LorraTec.Fragments.Menu
         /// </summary>
         public override void OnStart()
         {
-            _barList = RootView.FindViewById<ListView>(Resource.Id.list);
+            // The click handler is attached at the first start only, so a tap reports its item
+            // once.
+            if (_barList == null)
+            {
+                _barList = RootView.FindViewById<ListView>(Resource.Id.list);
+                _barList.ItemClick += (o, e) => OnMenuItemClick.SafeInvoke(_listItems[e.Position]);
+            }
             _adapter = new BarMenuAdapter(Activity, _listItems);
             _barList.Adapter = _adapter;
-            _barList.ItemClick += (o, e) => OnMenuItemClick.SafeInvoke(_listItems[e.Position]);
             ResetFragment();
             base.OnStart();
         }

@@ -18,6 +18,7 @@ namespace LorraTec.Fragments.Menu
         public Action<string> OnPlaceClicked;
 
         private GoogleMap _map;
+        private bool _setupPending;
 
         public override void OnStart()
         {
@@ -41,15 +42,25 @@ namespace LorraTec.Fragments.Menu
             _map = googleMap;
             _map.MarkerClick += OnMarkerClickHandler;
             _map.InfoWindowClick += OnPlaceClickedHandler;
+            if (_setupPending)
+            {
+                Setup();
+            }
         }
 
         /// <summary>
-        /// Needs OnMapReady to have run, since _map is null until then. Without a known user
-        /// location the camera centres on a fixed fallback coordinate. Each call adds markers again
-        /// without clearing the old ones.
+        /// Called before OnMapReady, it waits for the map and runs from there. Without a known user
+        /// location the camera centres on a fixed fallback coordinate. Each call puts the markers
+        /// on a cleared map.
         /// </summary>
         public void Setup()
         {
+            _setupPending = _map == null;
+            if (_setupPending)
+            {
+                return;
+            }
+            _map.Clear();
             var location = AppController.Instance.DataManager.UserLocation ?? new LatLng(55.752172, 37.617460);
             CameraPosition.Builder builder = CameraPosition.InvokeBuilder();
             builder.Target(location);

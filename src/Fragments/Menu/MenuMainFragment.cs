@@ -37,9 +37,8 @@ namespace LorraTec.Fragments.Menu
 
 
         /// <summary>
-        /// The map-button handler is attached only once, guarded by _mapButton being null. The
-        /// other handlers are attached again on every start, so one tap can fire the same action
-        /// several times.
+        /// The map-button handler is attached only once, guarded by _mapButton being null, and the
+        /// other handlers only at the first start, so one tap fires its action once.
         /// </summary>
         public override void OnStart()
         {
@@ -67,25 +66,28 @@ namespace LorraTec.Fragments.Menu
                 };
             }
 
-            _mapFragment.OnPlaceClicked += (name) =>
+            if (_countStarted == 0)
             {
-                // Matches by title; an unknown title is ignored.
-                var item = Modules.AppController.Instance.DataManager.BarItems.Find(x => x.Title == name);
-                if (item == null)
+                _mapFragment.OnPlaceClicked += (name) =>
                 {
-                    return;
-                }
+                    // Matches by title; an unknown title is ignored.
+                    var item = Modules.AppController.Instance.DataManager.BarItems.Find(x => x.Title == name);
+                    if (item == null)
+                    {
+                        return;
+                    }
 
-                OnItemSelected.SafeInvoke(item);
-            };
+                    OnItemSelected.SafeInvoke(item);
+                };
 
-            _barListFragment.OnMenuItemClick += (item) => OnItemSelected.SafeInvoke(item);
-            _userMenuBtn.Click += (o,e) => OnUserMenu.SafeInvoke();
-            _inviteButton.Click += (o, e) => OnInviteFriend.SafeInvoke();
-            // Both children go into the same container, with the map hidden, so switching is a
-            // hide/show and not a replace. AddFragmentTransaction skips tags that are already
-            // present.
-            if (RootBundle == null)
+                _barListFragment.OnMenuItemClick += (item) => OnItemSelected.SafeInvoke(item);
+                _userMenuBtn.Click += (o,e) => OnUserMenu.SafeInvoke();
+                _inviteButton.Click += (o, e) => OnInviteFriend.SafeInvoke();
+            }
+            // Both children go into the same container at the first start, with the map hidden,
+            // so switching is a hide/show and not a replace. AddFragmentTransaction skips tags
+            // that are already present.
+            if (RootBundle == null && _currentFragment == null)
             {
                 FragmentTransaction trans = FragmentManager.BeginTransaction();
                 AddFragmentTransaction(trans, _barListFragment, Resource.Id.floor_list_container, BAR_LIST_TAG);
@@ -94,8 +96,9 @@ namespace LorraTec.Fragments.Menu
                 trans.Commit();
             }
 
-            // Assumes the list is visible after every start, even if the map was showing before.
-            _currentFragment = _barListFragment;
+            // The list is visible after the first start; a later start keeps the child that was
+            // showing.
+            _currentFragment = _currentFragment ?? _barListFragment;
          
   
             

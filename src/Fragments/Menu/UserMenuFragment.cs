@@ -26,20 +26,26 @@ namespace LorraTec.Fragments.Menu
         private Button _settingsButton;
         private Button _subscriptionButton;
 
+        /// <summary>
+        /// The buttons are looked up and their handlers attached at the first start only.
+        /// </summary>
         public override void OnStart()
         {
-            _helpButton = RootView.FindViewById<Button>(Resource.Id.helpButton);
-            _eulaButton = RootView.FindViewById<Button>(Resource.Id.eulaButton);
-            _inviteButton = RootView.FindViewById<Button>(Resource.Id.inviteButton);
-            _settingsButton = RootView.FindViewById<Button>(Resource.Id.settingsButton);
-            _subscriptionButton = RootView.FindViewById<Button>(Resource.Id.subscriptionButton);
+            if (_helpButton == null)
+            {
+                _helpButton = RootView.FindViewById<Button>(Resource.Id.helpButton);
+                _eulaButton = RootView.FindViewById<Button>(Resource.Id.eulaButton);
+                _inviteButton = RootView.FindViewById<Button>(Resource.Id.inviteButton);
+                _settingsButton = RootView.FindViewById<Button>(Resource.Id.settingsButton);
+                _subscriptionButton = RootView.FindViewById<Button>(Resource.Id.subscriptionButton);
 
 
-            _helpButton.Click += (o, e) => OnButtonClick.SafeInvoke(SideMenuItem.Help);
-            _eulaButton.Click += (o, e) => OnButtonClick.SafeInvoke(SideMenuItem.Eula);
-            _inviteButton.Click += (o, e) => OnButtonClick.SafeInvoke(SideMenuItem.Invite);
-            _subscriptionButton.Click += (o, e) => OnButtonClick.SafeInvoke(SideMenuItem.Subscription);
-            _settingsButton.Click += (o, e) => OnButtonClick.SafeInvoke(SideMenuItem.Settings);
+                _helpButton.Click += (o, e) => OnButtonClick.SafeInvoke(SideMenuItem.Help);
+                _eulaButton.Click += (o, e) => OnButtonClick.SafeInvoke(SideMenuItem.Eula);
+                _inviteButton.Click += (o, e) => OnButtonClick.SafeInvoke(SideMenuItem.Invite);
+                _subscriptionButton.Click += (o, e) => OnButtonClick.SafeInvoke(SideMenuItem.Subscription);
+                _settingsButton.Click += (o, e) => OnButtonClick.SafeInvoke(SideMenuItem.Settings);
+            }
             base.OnStart();
         }
 

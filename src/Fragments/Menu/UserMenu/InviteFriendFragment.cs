@@ -27,11 +27,15 @@ namespace LorraTec.Fragments.Menu.UserMenu
       
         public override void OnStart()
         {
-            _shareCode = RootView.FindViewById<CustomButton>(Resource.Id.shareButton);
-            _copyButton = RootView.FindViewById<CustomButton>(Resource.Id.copyButton);
-            _inviteCodeButton = RootView.FindViewById<CustomButton>(Resource.Id.inviteCodeButton);
-            _copyButton.Click += (o, e) => CopyCode();
-            _shareCode.Click += (o, e) => ShareCode();
+            // The buttons are looked up and their handlers attached at the first start only.
+            if (_copyButton == null)
+            {
+                _shareCode = RootView.FindViewById<CustomButton>(Resource.Id.shareButton);
+                _copyButton = RootView.FindViewById<CustomButton>(Resource.Id.copyButton);
+                _inviteCodeButton = RootView.FindViewById<CustomButton>(Resource.Id.inviteCodeButton);
+                _copyButton.Click += (o, e) => CopyCode();
+                _shareCode.Click += (o, e) => ShareCode();
+            }
             // The timer starts at OnStart, so copying is blocked for the first 2 seconds after the
             // page opens.
             _lastCopyTime = DateTime.Now.Ticks;
@@ -40,8 +44,8 @@ namespace LorraTec.Fragments.Menu.UserMenu
         }
 
         /// <summary>
-        /// The code field is cleared before the request. A new receive handler is added on every
-        /// start, so handlers pile up.
+        /// The code field is cleared before the request. The receive handler removes itself at the
+        /// reply, so the controller keeps no handler of this page.
         /// </summary>
         private void Setup()
         {
@@ -52,7 +56,13 @@ namespace LorraTec.Fragments.Menu.UserMenu
             }
             _inviteCodeButton.Text = "";
             AppController.Instance.WebServiceController.SendInviteCodeRequest();
-            AppController.Instance.WebServiceController.OnInviteCodeReceived += (code) => _inviteCodeButton.Text = code;
+            AppController.Instance.WebServiceController.OnInviteCodeReceived += OnInviteCodeReceived;
+        }
+
+        private void OnInviteCodeReceived(string code)
+        {
+            AppController.Instance.WebServiceController.OnInviteCodeReceived -= OnInviteCodeReceived;
+            _inviteCodeButton.Text = code;
         }
 
         private void Retry(object sender, EventArgs e)

@@ -15,13 +15,15 @@ namespace LorraTec.Fragments.Menu.UserMenu
 
         public override void OnStart()
         {
-            // The handler is attached on every OnStart, so a page started more than once raises
-            // OnLogout once per start for each click.
-            _exitBtnButton = Root.FindViewById<CustomButton>(Resource.Id.exit_menu_btn);
-            _exitBtnButton.Click += (o, e) =>
+            // The handler is attached at the first start only, so a click raises OnLogout once.
+            if (_exitBtnButton == null)
             {
-                OnLogout.SafeInvoke();
-            };
+                _exitBtnButton = Root.FindViewById<CustomButton>(Resource.Id.exit_menu_btn);
+                _exitBtnButton.Click += (o, e) =>
+                {
+                    OnLogout.SafeInvoke();
+                };
+            }
 
             base.OnStart();
         }
