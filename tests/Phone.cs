@@ -143,6 +143,22 @@ namespace Tests
             return url;
         }
 
+        /// <summary>
+        /// Runs the work with the app's server setting pointing where no server answers.
+        /// </summary>
+        public static T Unreachable<T>(Func<T> work)
+        {
+            Environment.SetEnvironmentVariable(WebServiceTypes.SERVER_VARIABLE, "http://127.0.0.1:1");
+            try
+            {
+                return work();
+            }
+            finally
+            {
+                _ = Url;
+            }
+        }
+
         public static string NewEmail()
         {
             return "user" + Guid.NewGuid().ToString("N").Substring(0, 8) + "@mail.ru";

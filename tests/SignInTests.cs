@@ -73,6 +73,7 @@ namespace Tests
             Device.Connected = false;
             var offline = Register(email, "Иван", "secret1", "secret1");
             Device.Connected = true;
+            var unreachable = Backend.Unreachable(() => Register(email, "Иван", "secret1", "secret1"));
             var login = Register(email, "Иван", "secret1", "secret1");
             Phone.Run("tap reg_button");
             var inUse = Register(email, "Иван", "secret1", "secret1");
@@ -82,6 +83,7 @@ namespace Tests
             Assert.Contains("reg_getpass_text TextView \"" + Text(Resource.String.reg_wrong_email) + "\"", badEmail);
             Assert.Contains("reg_getpass_text TextView \"" + Text(Resource.String.reg_small_pass) + "\"", shortPassword);
             Assert.Contains("reg_getpass_text TextView \"" + Text(Resource.String.reg_no_internet) + "\"", offline);
+            Assert.Contains("reg_register_button", unreachable);
             Assert.Contains("login_next_button", login);
             Assert.Contains("reg_getpass_text TextView \"" + Text(Resource.String.reg_user_exists) + "\"", inUse);
             Assert.Contains("reg_email_input_bg RelativeLayout background=input_error_frame", inUse);

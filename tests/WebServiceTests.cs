@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using LorraTec.Modules;
 using LorraTec.Modules.WebService;
@@ -65,15 +64,7 @@ namespace Tests
             Assert.Null(reply.Token);
             Assert.Equal(401, reply.Error.Code);
             Assert.Null(Register(email, "12345"));
-            try
-            {
-                Environment.SetEnvironmentVariable(WebServiceTypes.SERVER_VARIABLE, "http://127.0.0.1:1");
-                Assert.Null(Login(email, "secret1").Token);
-            }
-            finally
-            {
-                _ = Backend.Url;
-            }
+            Assert.Null(Backend.Unreachable(() => Login(email, "secret1")).Token);
         }
 
         [Fact]

@@ -48,7 +48,10 @@ namespace LorraTec.Fragments
         {
             ViewPager = RootView.FindViewById<CustomViewPager>(Resource.Id.viewpager);
             ViewPager.Adapter = new ViewPagerFragmentAdapter((Root as ExtendedActivity).SupportFragmentManager, ViewPagerFragments);
+            // Removed first, so a later start does not add the listeners again.
+            ViewPager.PageSelected -= ViewPagerPageSelected;
             ViewPager.PageSelected += ViewPagerPageSelected;
+            ViewPager.RemoveOnPageChangeListener(this);
             ViewPager.AddOnPageChangeListener (this);
             ViewPager.Activated = false;
 

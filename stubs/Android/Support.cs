@@ -202,7 +202,14 @@ namespace Android.Support.V4.View
                 }
                 _pageSelected += value;
             }
-            remove { _pageSelected -= value; }
+            remove
+            {
+                _pageSelected -= value;
+                if (_pageSelected == null)
+                {
+                    _listeners.RemoveAll(l => l is PageSelectedRaiser);
+                }
+            }
         }
 
         public int CurrentItem { get; private set; }
@@ -269,6 +276,11 @@ namespace Android.Support.V4.View
         public void AddOnPageChangeListener(IOnPageChangeListener listener)
         {
             _listeners.Add(listener);
+        }
+
+        public void RemoveOnPageChangeListener(IOnPageChangeListener listener)
+        {
+            _listeners.Remove(listener);
         }
 
         public void SetCurrentItem(int item, bool smoothScroll)

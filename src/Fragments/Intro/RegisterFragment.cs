@@ -139,8 +139,8 @@ namespace LorraTec.Fragments.Intro
         {
             int bg = Resource.Drawable.input_error_frame;
 
-            // Error and its Errors lists must be present when Data is null, or this throws.
-            if (msg.Error.Errors.Email.Count > 0)
+            // A reply that never came has no Error, and marks nothing.
+            if (msg.Error?.Errors.Email.Count > 0)
             {
                 _loginInputBG.SetBackgroundResource(bg);
                 _getPassText.Visibility = Android.Views.ViewStates.Visible;
@@ -149,7 +149,7 @@ namespace LorraTec.Fragments.Intro
 
             // When both checks match, the password message replaces the e-mail one, since both
             // write the same text view.
-            if (msg.Error.Errors.Password.Count > 0)
+            if (msg.Error?.Errors.Password.Count > 0)
             {
                 _pwdInputBG.SetBackgroundResource(bg);
                 _pwdConfirmInputBG.SetBackgroundResource(bg);
