@@ -120,6 +120,7 @@ namespace Tests
 
             var code = InviteCode(Phone.Run("tap inviteButton"));
             Assert.Matches("^[A-Z0-9]{6}$", code);
+            Assert.Equal(0, Phone.Handlers(AppController.Instance.WebServiceController, "OnInviteCodeReceived"));
             Phone.Run("tap copyButton");
             Assert.Null(Device.ClipboardText);
             var copied = Phone.Run("wait 2000", "tap copyButton", "tap copyButton");

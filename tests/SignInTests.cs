@@ -128,6 +128,7 @@ namespace Tests
             Assert.Contains("-- toast \"Введите e-mail\"", empty);
             Assert.Contains("getpass_next_button", empty);
             Assert.Contains("login_next_button", login);
+            Assert.Equal(0, Phone.Handlers(AppController.Instance.WebServiceController, "OnPasswordRestoreReceived"));
         }
 
         [Fact]
