@@ -106,6 +106,11 @@ namespace Android.App
         internal void PerformLaunch()
         {
             OnCreate(null);
+            StartAndResume();
+        }
+
+        private void StartAndResume()
+        {
             OnStart();
             IsStarted = true;
             DispatchStart();
@@ -122,10 +127,7 @@ namespace Android.App
             DispatchStop();
             OnStop();
             IsStarted = false;
-            OnStart();
-            IsStarted = true;
-            DispatchStart();
-            OnResume();
+            StartAndResume();
         }
 
         internal void PerformDestroy()
